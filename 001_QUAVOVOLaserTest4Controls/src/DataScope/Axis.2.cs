@@ -1,0 +1,18 @@
+namespace QUAVOVO.LaserTest4.Controls.DataScope {
+    /// <summary>
+    /// Side of the plot an axis sits on; ticks and labels point away from the plot on that side.
+    /// </summary>
+    public enum AxisAlignment {
+        Top,
+        Bottom,
+        Left,
+        Right
+    }
+
+    public enum AxisType{
+        X1,
+        Y1,
+        X2,
+        Y2
+    }
+}
