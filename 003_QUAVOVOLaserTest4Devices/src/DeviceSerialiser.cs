@@ -88,7 +88,8 @@ namespace QUAVOVO.LaserTest4.Devices
                 doc.Load(configFilename);
                 return doc;
             }
-            catch { return null; }
+            // No file yet: start from the empty document ConfigurationService also starts from.
+            catch { doc.LoadXml("<?xml version=\"1.0\"?><configuration><options /></configuration>"); return doc; }
         }
     }
 }

@@ -21,7 +21,7 @@ namespace QUAVOVO.LaserTest4.Services
 		static ConfigurationService()
 		{
 			configXmlFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
-							+ "\\Example Vendor\\RemoteApp Laser Control\\RemoteApp Laser Control.config";		
+							+ "\\Example Instruments Ltd\\RemoteApp Laser Control\\RemoteApp Laser Control.config";		
 		
 			// Load our configuration options from the options list
 			// in our XML configuration file.

@@ -19,6 +19,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 #if true
             if (args.Length > 0)
             {
+                createApplicationDataFolder();
                 for (int i = 0; i < args.Length; i++)
                 {
                     if (args[i] == "/remote")
@@ -74,7 +75,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
         }
         static void createApplicationDataFolder()
         {
-            string root = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\Northwind Optics\RemoteApp Laser Control";
+            string root = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\Example Instruments Ltd\RemoteApp Laser Control";
             if (!System.IO.Directory.Exists(root))
                 try
                 {
