@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System;
 using QUAVOVO.LaserTest4.Controls;
+using PowerSlider = QUAVOVO.LaserTest4.Controls.PowerSlider;
 using QUAVOVO.RemoteLaserControl.Presentation;
 using Help = System.Windows.Forms.Help;
 

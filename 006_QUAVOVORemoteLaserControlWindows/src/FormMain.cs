@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using QUAVOVO.LaserTest4.Controls;
+using PowerSlider = QUAVOVO.LaserTest4.Controls.PowerSlider;
 using QUAVOVO.RemoteLaserControl.Presentation;
 using QUAVOVO.RemoteLaserControl.Windows.UI.UserControls;
 using Help = System.Windows.Forms.Help;

@@ -8,6 +8,7 @@ namespace QUAVOVO.LaserTest4.Devices.Serial
     {
         private SerialPort serial = new SerialPort();
         private Stream commStream;
+        private readonly object commandLock = new object();
 
         public SerialDevice(String portName, String baudRate) : this()
         {
@@ -63,7 +64,8 @@ namespace QUAVOVO.LaserTest4.Devices.Serial
 
         public override bool ExecuteCommand(string command, int responseLines, bool applyCommandFormatting, out string response)
         {
-            
+            // One command and its answer at a time: the polling thread and the windows share the port.
+            lock (commandLock)
             try
             {
                 if (command == null || sendCommand(command, applyCommandFormatting))//try to send the command to the device if a command is supplied.
@@ -99,8 +101,9 @@ namespace QUAVOVO.LaserTest4.Devices.Serial
                     }
                 }
 
-                serial.Write(command);
+                // Stale input goes before sending, so a quick answer isn't thrown away.
                 serial.DiscardInBuffer();
+                serial.Write(command);
                 raiseDataSentEvent(command);
                 return true;
             }
