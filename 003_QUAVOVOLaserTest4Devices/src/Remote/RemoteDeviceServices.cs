@@ -121,7 +121,7 @@ namespace QUAVOVO.LaserTest4.Devices.Remote
                 return device.Info.FirmwareVersion;
             }
             string response;
-            return (device.ExecuteCommand(commandText, responseLines, applyCommandFormatting, out response)) ? response : "Error"; 
+            return (device.ExecuteCommand(commandText, responseLines, applyCommandFormatting, out response)) ? response : "Error!"; 
         }
 
         /// <summary>

@@ -128,7 +128,7 @@ namespace QUAVOVO.LaserTest4.Devices.Remote
         {
             get
             {
-                if (isConnected)
+                if (IsConnected)
                 {
                     return "Device Connected: " + Configuration.GetOption("Address") + ":" + Configuration.GetOption("Port");
                 }
