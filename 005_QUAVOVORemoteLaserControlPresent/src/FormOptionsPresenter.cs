@@ -374,6 +374,8 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
                     // firmware is left to be resolved after connection.
                     this.networkDevice.Info = new UnknownDeviceInfo();
                 }
+                // The address was stored before the model and firmware were chosen: store them too.
+                new DeviceSerialiser().Serialise(this.networkDevice);
 
                 ConfigurationService.SetConfigurationOptionById("DefaultDevice", "Network");
             }
