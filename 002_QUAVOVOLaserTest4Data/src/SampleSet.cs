@@ -113,7 +113,7 @@ namespace QUAVOVO.LaserTest4.Data
 
             // The seed and step of 1 make sampleId match the 1-based position used by
             // GetSampleById as long as rows are only appended.
-            DataColumn samplIdColumn = new DataColumn("sampleId", typeof(int));
+            DataColumn samplIdColumn = new DataColumn("sampleid", typeof(int));
             samplIdColumn.AutoIncrement = true;
             samplIdColumn.AutoIncrementSeed = 1;
             samplIdColumn.AutoIncrementStep = 1;

@@ -267,9 +267,9 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
             else if (parentSlide.Value > parentSlide.MaxValue)
                 valueBar.Height = parentSlide.MaxValue * yScale - parentSlide.MinValue * yScale;
 
-            // The fill grows upward from the bottom of the outline, and the outline is taken from
-            // the previous paint's drawOutline call.
-            valueBar.Y = outline.Height + outline.Y - valueBar.Height;
+            // The fill grows upward from the bar's bottom edge; the current bounds are used, since
+            // outline is only refreshed later in this paint, by drawOutline.
+            valueBar.Y = Top + Height - valueBar.Height;
 
             //Draw the actual power bar.
             g.FillRectangle(new SolidBrush(bar), valueBar);
