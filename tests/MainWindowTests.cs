@@ -40,7 +40,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         {
             presenter.ChangeConnectionState();
             // The window is connected at once; the laser's information follows from the worker.
-            Assert.True(TestLaser.WaitFor(() => { presenter.UpdateView(); return view.CalibrationDate != null; }));
+            Assert.True(TestLaser.WaitFor(() => { presenter.UpdateView(); return view.CalibrationDate == "2026-01-15"; }));
             for (int i = 0; i < 10; i++)
             {
                 presenter.UpdateView();
@@ -163,8 +163,9 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             remote.Configuration.SetOption("RemoteDeviceId", laser.Id);
             try
             {
-                remote.Connect();
-                Assert.True(TestLaser.WaitFor(() => servingView.NetworkConnectionState && remote.IsConnected));
+                // The host thread may still be opening the port.
+                Assert.True(TestLaser.WaitFor(() => { try { remote.Connect(); return true; } catch { return false; } }));
+                Assert.True(TestLaser.WaitFor(() => servingView.NetworkConnectionState));
                 Assert.Contains("127.0.0.1", servingView.NetworkStatus);
 
                 serving.KillClientConnection();

@@ -21,6 +21,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         /// </summary>
         private static FormOptionsPresenter serialOptions(OptionsView view)
         {
+            MainWindowTests.SaveConfiguration();
             FormOptionsPresenter presenter = new FormOptionsPresenter(view);
             view.IsSerialConnection = true;
             view.SelectedPort = "/dev/ttyUSB7";
@@ -35,12 +36,11 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         [Fact]
         public void FirstSaveWithNoFileAndDevicesComeBackAtTheNextStart()
         {
-            MainWindowTests.SaveConfiguration();
-            File.Delete(configFile);
-
             OptionsView view = new OptionsView();
-            Assert.True(serialOptions(view).SaveOptions());
-            FormOptionsPresenter presenter = new FormOptionsPresenter(view);
+            FormOptionsPresenter presenter = serialOptions(view);
+            File.Delete(configFile);
+            Assert.True(presenter.SaveOptions());
+            presenter = new FormOptionsPresenter(view);
             view.IsSerialConnection = false;
             view.NetworkAddress = "127.0.0.1";
             view.NetworkPort = "8002";

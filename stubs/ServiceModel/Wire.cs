@@ -139,6 +139,8 @@ namespace System.ServiceModel
     internal abstract class Link : IContextChannel
     {
         protected readonly object sync = new object();
+        private readonly ManualResetEventSlim runEnded = new ManualResetEventSlim();
+        private Thread reader;
         private readonly object writeLock = new object();
         private readonly Dictionary<int, Pending> pending = new Dictionary<int, Pending>();
         private readonly Dictionary<Type, object> proxies = new Dictionary<Type, object>();
@@ -279,6 +281,7 @@ namespace System.ServiceModel
         /// <summary>Reads frames until the connection ends; runs on the connection's own thread.</summary>
         protected void Run()
         {
+            reader = Thread.CurrentThread;
             bool graceful = false;
             try
             {
@@ -323,6 +326,7 @@ namespace System.ServiceModel
             }
             End(StateAfterRemoteEnd(graceful), false);
             lock (sync) stream.Dispose();
+            runEnded.Set();
         }
 
         private void Dispatch(int id, string signature, object[] args)
@@ -396,7 +400,7 @@ namespace System.ServiceModel
                 state = final;
                 failed = pending.Values.ToList();
             }
-            if (wasOpen && !(sayBye && TrySayBye())) socket.Close();
+            bool saidBye = wasOpen && sayBye && TrySayBye();
             foreach (Pending call in failed.Where(c => !c.Done.IsSet))
             {
                 call.Error = new CommunicationException("The session ended (" + final + ") before a reply arrived.");
@@ -410,6 +414,9 @@ namespace System.ServiceModel
             finally
             {
                 OnEnded();
+                // Closed after the session's own clean-up, so a closing peer waiting for the end of
+                // the connection sees that clean-up done.
+                if (wasOpen && !saidBye) socket.Close();
             }
         }
 
@@ -437,7 +444,10 @@ namespace System.ServiceModel
                 Abort();
                 throw new CommunicationException("The communication channel is Faulted and cannot be closed.");
             }
+            bool wasOpen = State == CommunicationState.Opened;
             End(CommunicationState.Closed, true);
+            // Like WCF's close handshake: wait until the other side has ended the session too.
+            if (wasOpen && Thread.CurrentThread != reader) runEnded.Wait(TimeSpan.FromSeconds(30));
         }
 
         public void Abort()
