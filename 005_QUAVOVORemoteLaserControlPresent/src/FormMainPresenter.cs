@@ -21,6 +21,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         private RemoteDeviceServicesHost incomingConnectionsHost;
         private string incomingConnectionPort;
         private bool isViewConfigured;
+        private bool isPolling;
         private bool? isInPowerMode;
 
         public FormMainPresenter(IFormMain view)
@@ -29,23 +30,20 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         }
 
         /// <summary>
-        /// Called once the window is shown. A first run, or one with no default device, opens
-        /// the options first; the device is bound when they are saved.
+        /// Called once the window is shown. With no default device, as on a first run, the options
+        /// open first and the device is bound when they are saved. (A remote host's control panel
+        /// has its default device before any configuration file exists.)
         /// </summary>
         public void Initialise()
         {
             ConfigurationService.Updated += new EventHandler<EventArgs>(ConfigurationService_Updated);
             view.ConnectionState = false;
 
-            if (ConfigurationService.IsFirstRun || ConfigurationService.GetConfigurationOptionById("DefaultDevice") == null)
+            BindDevice();
+            if (device == null)
             {
-                view.ConnectionControlsEnabled = false;
                 view.Status = "Please choose the connection options.";
                 view.ShowOptionsForm();
-            }
-            else
-            {
-                BindDevice();
             }
         }
 
@@ -71,6 +69,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             }
             catch (ArgumentOutOfRangeException)
             {
+                // Thrown for no default device as well as for an unknown one.
                 device = null;
                 view.ConnectionControlsEnabled = false;
                 view.Status = "No device is configured. Please check the options.";
@@ -82,6 +81,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             view.ConnectionControlsEnabled = true;
             view.Status = device.IsConnected ? device.ConnectionDetails : "Not Connected.";
             isViewConfigured = false;
+            isPolling = device.IsConnected;
             view.ConnectionState = device.IsConnected;
 
             StartIncomingConnections();
@@ -135,6 +135,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         private void device_Disconnected(object sender, EventArgs e)
         {
             isInPowerMode = null;
+            isPolling = false;
             view.ConnectionState = false;
             view.Status = "Not Connected.";
         }
@@ -152,7 +153,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
 
             if (device.IsConnected)
             {
-                Disconnect();
+                disconnect();
             }
             else
             {
@@ -177,14 +178,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
                     throw new Exception("The laser did not answer. Please check the connection options.");
                 }
 
-                foreach (string id in new string[] { "LaserType", "SerialNumber", "PSUType", "FirmwareVersion", "CalibrationDate", "LaserTime" })
-                {
-                    if (device[id] != null)
-                    {
-                        ((IUpdateableProperty)device[id]).Update((Device)device, true);
-                    }
-                }
-                isViewConfigured = false;
+                isPolling = true;
             }
             catch (Exception e)
             {
@@ -194,7 +188,27 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             }
         }
 
+        /// <summary>
+        /// Called when the window closes: disconnects the device, stops serving it and stops
+        /// following the configuration.
+        /// </summary>
         public void Disconnect()
+        {
+            ConfigurationService.Updated -= ConfigurationService_Updated;
+            if (incomingConnectionsHost != null)
+            {
+                incomingConnectionsHost.Stop();
+                incomingConnectionsHost = null;
+            }
+            if (device != null)
+            {
+                device.Connected -= device_Connected;
+                device.Disconnected -= device_Disconnected;
+            }
+            disconnect();
+        }
+
+        private void disconnect()
         {
             try
             {
@@ -211,7 +225,8 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
 
         /// <summary>
         /// Called on each tick of the window's timer while connected. A device that doesn't poll
-        /// itself (a remote client's laser) has its properties updated here.
+        /// itself (a remote client's laser) has its properties updated here, unless it was
+        /// connected by someone else, such as a remote user of the local laser.
         /// </summary>
         public void UpdateView()
         {
@@ -220,7 +235,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
                 return;
             }
 
-            if (!device.AutoUpdate)
+            if (!device.AutoUpdate && isPolling)
             {
                 foreach (IProperty p in device.Info.Properties)
                 {
@@ -281,6 +296,13 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         /// </summary>
         private void configureView()
         {
+            foreach (string id in new string[] { "LaserType", "SerialNumber", "PSUType", "FirmwareVersion", "CalibrationDate" })
+            {
+                if (device[id] != null)
+                {
+                    ((IUpdateableProperty)device[id]).Update((Device)device, true);
+                }
+            }
             view.LaserType = getText("LaserType", string.Empty);
             view.SerialNumber = getText("SerialNumber", string.Empty);
             view.PSUType = getText("PSUType", device.Info.ModelName);

@@ -40,5 +40,9 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         /// </summary>
         string CurrentInterval { get; set; }
 
+        /// <summary>
+        /// Tells the user why logging could not start or has stopped.
+        /// </summary>
+        void ShowError(string caption, string errorText);
     }
 }
