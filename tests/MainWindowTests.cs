@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using QUAVOVO.LaserTest4.Devices;
 using QUAVOVO.LaserTest4.Devices.Remote;
 using QUAVOVO.LaserTest4.Services;
@@ -12,7 +11,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
     /// The main window's jobs (J3 to J7, J13's status) through FormMainPresenter, with the laser's
     /// answers from the test double.
     /// </summary>
-    public class MainWindowTests
+    public class MainWindowTests : IDisposable
     {
         private readonly TestLaser laser = new TestLaser("Main" + Guid.NewGuid());
         private readonly MainView view = new MainView();
@@ -27,13 +26,13 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             presenter = new FormMainPresenter(view);
             presenter.Initialise();
             // A first run opens the options; saving them binds the device.
-            SaveConfiguration();
+            TestLaser.SaveConfiguration();
         }
 
-        public static void SaveConfiguration()
+        public void Dispose()
         {
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Example Instruments Ltd\RemoteApp Laser Control");
-            ConfigurationService.Save();
+            // As when the window closes.
+            presenter.Disconnect();
         }
 
         private void connect()
@@ -174,9 +173,9 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             }
             finally
             {
-                // Saving without incoming connections stops the host.
+                // Closing the window stops the host.
+                serving.Disconnect();
                 ConfigurationService.SetConfigurationOptionById("AllowIncomingConnections", "False");
-                SaveConfiguration();
             }
         }
 

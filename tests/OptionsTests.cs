@@ -21,7 +21,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         /// </summary>
         private static FormOptionsPresenter serialOptions(OptionsView view)
         {
-            MainWindowTests.SaveConfiguration();
+            TestLaser.SaveConfiguration();
             FormOptionsPresenter presenter = new FormOptionsPresenter(view);
             view.IsSerialConnection = true;
             view.SelectedPort = "/dev/ttyUSB7";

@@ -1,9 +1,11 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using QUAVOVO.LaserTest4.Devices;
+using QUAVOVO.LaserTest4.Services;
 using QUAVOVO.Stubs.Laser;
 using Xunit;
 
@@ -70,11 +72,21 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         public static bool WaitFor(Func<bool> condition)
         {
             Stopwatch stopwatch = Stopwatch.StartNew();
-            while (!condition() && stopwatch.Elapsed < TimeSpan.FromSeconds(30))
+            bool met;
+            while (!(met = condition()) && stopwatch.Elapsed < TimeSpan.FromSeconds(30))
             {
                 Thread.Sleep(20);
             }
-            return condition();
+            return met;
+        }
+
+        /// <summary>
+        /// Saves the configuration into the folder the program creates at its start.
+        /// </summary>
+        public static void SaveConfiguration()
+        {
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Example Instruments Ltd\RemoteApp Laser Control");
+            ConfigurationService.Save();
         }
 
         protected override void initialise() { }

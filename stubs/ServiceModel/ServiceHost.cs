@@ -257,6 +257,7 @@ namespace System.ServiceModel
         private readonly ServiceHost host;
         private readonly object instanceLock = new object();
         private object instance;
+        private bool ended;
 
         public SessionChannel(ServiceHost host, ServiceHost.Endpoint endpoint, Socket socket)
             : base(endpoint.Contract, endpoint.Binding.SendTimeout)
@@ -272,7 +273,12 @@ namespace System.ServiceModel
 
         protected override object GetTarget(out bool disposeAfterCall)
         {
-            lock (instanceLock) return host.GetInstance(ref instance, out disposeAfterCall);
+            lock (instanceLock)
+            {
+                // A request still on its way when the session ended gets no new instance.
+                if (ended) throw new CommunicationException("The session has ended.");
+                return host.GetInstance(ref instance, out disposeAfterCall);
+            }
         }
 
         protected override CommunicationState StateAfterRemoteEnd(bool graceful)
@@ -282,13 +288,14 @@ namespace System.ServiceModel
 
         protected override void OnEnded()
         {
-            object ended;
+            object endedInstance;
             lock (instanceLock)
             {
-                ended = instance;
+                ended = true;
+                endedInstance = instance;
                 instance = null;
             }
-            host.SessionEnded(this, ended);
+            host.SessionEnded(this, endedInstance);
         }
     }
 }
