@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Xml;
 using QUAVOVO.LaserTest4.Devices;
 using QUAVOVO.LaserTest4.Services;
@@ -73,7 +70,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 "Example Instruments Ltd", "RemoteApp Laser Control", "RemoteApp Laser Control.config");
 
             public readonly TestLaser Laser = new TestLaser("Serial");
-            public readonly FakeHostView HostView = new FakeHostView(FreePort());
+            public readonly FakeHostView HostView = new FakeHostView(TestLaser.FreePort());
             public readonly FakeClientView ClientView = new FakeClientView();
             public readonly FormRemoteConnectionHostPresenter Host;
             public readonly FormRemoteConnectionPresenter Client;
@@ -85,7 +82,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             public Session()
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(ConfigFile));
-                ConfigurationService.SetConfigurationOptionById("IncomingConnectionPort", FreePort());
+                ConfigurationService.SetConfigurationOptionById("IncomingConnectionPort", TestLaser.FreePort());
                 ConfigurationService.SetConfigurationOptionById("logPath", logPath);
                 try
                 {
@@ -109,13 +106,13 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 {
                     Client.SwitchConnectionState();
                 }
-                Poll(() => HostView.ClientConnected && Laser.IsConnected);
+                Assert.True(TestLaser.WaitFor(() => HostView.ClientConnected && Laser.IsConnected));
             }
 
             public void Dispose()
             {
                 Client.Dispose();
-                Poll(() => !HostView.ClientConnected);
+                Assert.True(TestLaser.WaitFor(() => !HostView.ClientConnected));
                 DeviceHost.Instance.Unregister(DeviceHost.Instance.GetDeviceById("Remote1"));
                 DeviceHost.Instance.Unregister(Laser);
                 if (replacedSerial != null)
@@ -127,25 +124,6 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 {
                     ConfigurationService.SetConfigurationOptionById(option.Key, option.Value);
                 }
-            }
-        }
-
-        private static string FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port.ToString();
-        }
-
-        private static void Poll(Func<bool> condition)
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(30);
-            while (!condition())
-            {
-                Assert.True(DateTime.UtcNow < end, "timed out");
-                Thread.Sleep(50);
             }
         }
 
