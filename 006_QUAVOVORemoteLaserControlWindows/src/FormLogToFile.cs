@@ -23,28 +23,6 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 			presenter = new FormLogToFilePresenter( this );
 		}
 
-		/// <summary>
-		/// Logging errors come from LogToFile's timer thread and the device's threads. The work is
-		/// passed to the UI thread, and dropped once the window is gone.
-		/// </summary>
-		private void onUiThread( MethodInvoker action )
-		{
-			try
-			{
-				if ( InvokeRequired && IsHandleCreated )
-				{
-					BeginInvoke( action );
-				}
-				else if ( !IsDisposed )
-				{
-					action();
-				}
-			}
-			catch ( InvalidOperationException )
-			{
-			}
-		}
-
 		private void onLoggingEvent( bool isLogging )
 		{
 			if ( LoggingEvent != null )
@@ -63,7 +41,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 			get { return isStartedLogging; }
 			set
 			{
-				onUiThread( () =>
+				UiThread.Run( this, () =>
 				{
 					btnStart.Enabled = !value;
 					if ( value != isStartedLogging )
@@ -80,7 +58,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 			get { return isStoppedLogging; }
 			set
 			{
-				onUiThread( () =>
+				UiThread.Run( this, () =>
 				{
 					isStoppedLogging = value;
 					btnStop.Enabled = !value;
@@ -91,7 +69,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 		public bool IsUpdateIntervalEnabled
 		{
 			get { return txtInterval.Enabled; }
-			set { onUiThread( () => { txtInterval.Enabled = value; } ); }
+			set { UiThread.Run( this, () => { txtInterval.Enabled = value; } ); }
 		}
 
 		public bool IsBrowseEnabled
@@ -99,7 +77,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 			get { return btnBrowse.Enabled; }
 			set
 			{
-				onUiThread( () =>
+				UiThread.Run( this, () =>
 				{
 					btnBrowse.Enabled = value;
 					txtFileName.Enabled = value;
@@ -110,18 +88,18 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 		public string LogFileName
 		{
 			get { return txtFileName.Text; }
-			set { onUiThread( () => { txtFileName.Text = value; } ); }
+			set { UiThread.Run( this, () => { txtFileName.Text = value; } ); }
 		}
 
 		public string CurrentInterval
 		{
 			get { return lblCurrentIntervalValue.Text; }
-			set { onUiThread( () => { lblCurrentIntervalValue.Text = value; } ); }
+			set { UiThread.Run( this, () => { lblCurrentIntervalValue.Text = value; } ); }
 		}
 
 		public void ShowError( string caption, string errorText )
 		{
-			onUiThread( () =>
+			UiThread.Run( this, () =>
 			{
 				MessageBox.Show( this, errorText, caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
 			} );

@@ -18,30 +18,6 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
         }
 
         /// <summary>
-        /// The presenter calls in from its reconnection timer and from link faults as well as from
-        /// this window. Such calls are posted to the UI thread (true is returned) and the caller
-        /// does not wait; after the window is gone they are dropped.
-        /// </summary>
-        private bool postToUiThread(MethodInvoker action)
-        {
-            if (!InvokeRequired)
-            {
-                return false;
-            }
-            try
-            {
-                if (!IsDisposed && IsHandleCreated)
-                {
-                    BeginInvoke(action);
-                }
-            }
-            catch (InvalidOperationException)
-            {
-            }
-            return true;
-        }
-
-        /// <summary>
         /// The boxes are read from the reconnection timer too, so other threads wait for the UI
         /// thread to read them.
         /// </summary>
@@ -58,7 +34,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
         {
             set
             {
-                if (postToUiThread(() => { ConnectionState = value; }))
+                if (UiThread.Post(this, () => { ConnectionState = value; }))
                 {
                     return;
                 }
@@ -86,7 +62,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
         {
             set
             {
-                if (postToUiThread(() => { Status = value; }))
+                if (UiThread.Post(this, () => { Status = value; }))
                 {
                     return;
                 }
@@ -96,7 +72,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 
         public void ShowError(string caption, string errorText)
         {
-            if (postToUiThread(() => { ShowError(caption, errorText); }))
+            if (UiThread.Post(this, () => { ShowError(caption, errorText); }))
             {
                 return;
             }

@@ -34,34 +34,11 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
             chkLockSession.Checked = presenter.IsSessionLockedToActiveConnection;
         }
 
-        /// <summary>
-        /// Client connections, disconnections and link messages arrive on network threads. Such
-        /// calls are posted to the UI thread (true is returned) without waiting for it.
-        /// </summary>
-        private bool postToUiThread(MethodInvoker action)
-        {
-            if (!InvokeRequired)
-            {
-                return false;
-            }
-            try
-            {
-                if (!IsDisposed && IsHandleCreated)
-                {
-                    BeginInvoke(action);
-                }
-            }
-            catch (InvalidOperationException)
-            {
-            }
-            return true;
-        }
-
         public string Status
         {
             set
             {
-                if (postToUiThread(() => { Status = value; }))
+                if (UiThread.Post(this, () => { Status = value; }))
                 {
                     return;
                 }
@@ -73,7 +50,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
         {
             set
             {
-                if (postToUiThread(() => { RemoteClientConnected = value; }))
+                if (UiThread.Post(this, () => { RemoteClientConnected = value; }))
                 {
                     return;
                 }
@@ -104,7 +81,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 
         public void AddTerminalText(string text)
         {
-            if (postToUiThread(() => { AddTerminalText(text); }))
+            if (UiThread.Post(this, () => { AddTerminalText(text); }))
             {
                 return;
             }
@@ -113,7 +90,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 
         public void ShowControlPanelForm()
         {
-            if (postToUiThread(ShowControlPanelForm))
+            if (UiThread.Post(this, ShowControlPanelForm))
             {
                 return;
             }
@@ -135,7 +112,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
             }
             set
             {
-                if (postToUiThread(() => { BlacklistedClients = value; }))
+                if (UiThread.Post(this, () => { BlacklistedClients = value; }))
                 {
                     return;
                 }

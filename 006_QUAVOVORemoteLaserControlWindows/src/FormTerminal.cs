@@ -18,34 +18,11 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 			presenter = new FormTerminalPresenter( this );
 		}
 
-		/// <summary>
-		/// The presenter calls the setters below from the connecting thread and the device's
-		/// polling thread. The work is passed to the UI thread, and dropped once the window is
-		/// gone.
-		/// </summary>
-		private void onUiThread( MethodInvoker action )
-		{
-			try
-			{
-				if ( InvokeRequired && IsHandleCreated )
-				{
-					BeginInvoke( action );
-				}
-				else if ( !IsDisposed )
-				{
-					action();
-				}
-			}
-			catch ( InvalidOperationException )
-			{
-			}
-		}
-
 		public bool ConnectionState
 		{
 			set
 			{
-				onUiThread( () =>
+				UiThread.Run( this, () =>
 				{
 					tsConnectionState.Text = value ? "Connected" : "Not Connected";
 					txtCommand.Enabled = value;
@@ -63,7 +40,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 		{
 			set
 			{
-				onUiThread( () => { appendLine( value ); } );
+				UiThread.Run( this, () => { appendLine( value ); } );
 			}
 		}
 

@@ -39,4 +39,4 @@ rm -f -- "$port"   # a link left over from an earlier run
 
 echo "start-laser.sh: MPC6000 stand-in on $port; run the program with LD_PRELOAD=$shim" >&2
 # raw,echo=0: no line editing or echo on the pseudo-terminal; the stand-in flushes each answer.
-exec socat "pty,raw,echo=0,link=$port" EXEC:"mono $exe $*"
+exec socat "pty,raw,echo=0,link=$port" EXEC:"mono $exe${*:+ $*}"

@@ -98,29 +98,6 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI.UserControls
 			base.Dispose( disposing );
 		}
 
-		/// <summary>
-		/// Values come from the device's polling thread or the connecting thread. They are passed
-		/// to the UI thread, and dropped once the control is gone.
-		/// </summary>
-		private void onUiThread( MethodInvoker action )
-		{
-			try
-			{
-				if ( InvokeRequired && IsHandleCreated )
-				{
-					BeginInvoke( action );
-				}
-				else if ( !IsDisposed )
-				{
-					action();
-				}
-			}
-			catch ( InvalidOperationException )
-			{
-				// The handle was destroyed between the check and the call.
-			}
-		}
-
 		private void txtSetpoint_KeyUp( object sender, KeyEventArgs e )
 		{
 			if ( e.KeyCode == Keys.Return && presenter != null )
@@ -178,7 +155,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI.UserControls
 		public string PropertyName
 		{
 			get { return lblName.Text; }
-			set { onUiThread( () => { lblName.Text = value; } ); }
+			set { UiThread.Run( this, () => { lblName.Text = value; } ); }
 		}
 
 		public bool UseColourProfile
@@ -201,26 +178,26 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI.UserControls
 					return;
 				}
 				float reading = Convert.ToSingle( value, CultureInfo.InvariantCulture );
-				onUiThread( () => { slider.Value = reading; } );
+				UiThread.Run( this, () => { slider.Value = reading; } );
 			}
 		}
 
 		public string ValueFormat
 		{
 			get { return slider.ValueFormat; }
-			set { onUiThread( () => { slider.ValueFormat = value; } ); }
+			set { UiThread.Run( this, () => { slider.ValueFormat = value; } ); }
 		}
 
 		public string ValueText
 		{
 			get { return txtValue.Text; }
-			set { onUiThread( () => { txtValue.Text = value; } ); }
+			set { UiThread.Run( this, () => { txtValue.Text = value; } ); }
 		}
 
 		public string ValueUnit
 		{
 			get { return slider.ValueUnit; }
-			set { onUiThread( () => { slider.ValueUnit = value; } ); }
+			set { UiThread.Run( this, () => { slider.ValueUnit = value; } ); }
 		}
 
 		#endregion
@@ -232,7 +209,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI.UserControls
 			get { return Enabled; }
 			set
 			{
-				onUiThread( () =>
+				UiThread.Run( this, () =>
 				{
 					Enabled = value;
 					// No reading from a past connection stays on screen.
@@ -248,7 +225,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI.UserControls
 		{
 			set
 			{
-				onUiThread( () =>
+				UiThread.Run( this, () =>
 				{
 					allowChangesToSetpoint = value;
 					slider.AllowChangesToSetpoint = value;
