@@ -59,13 +59,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             DeviceHost.Instance.Register(laser);
             RemoteDeviceServicesHost server = new RemoteDeviceServicesHost(port);
             server.Start();
-            RemoteSerialDevice remote = new RemoteSerialDevice();
-            remote.Configuration.SetOption("Address", "127.0.0.1");
-            remote.Configuration.SetOption("Port", port);
-            remote.Configuration.SetOption("RemoteDeviceId", laser.Id);
-
-            // The host thread may still be opening the port.
-            Assert.True(TestLaser.WaitFor(() => { try { remote.Connect(); return true; } catch { return false; } }));
+            RemoteSerialDevice remote = TestLaser.ConnectRemoteDevice(port, laser.Id);
             Assert.True(laser.IsConnected);
             // The definition was looked up from the served laser's model and firmware.
             Assert.Equal("MPC6000-A-1.0.0", remote.Info.FirmwareVersion);

@@ -156,14 +156,9 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             MainView servingView = new MainView();
             FormMainPresenter serving = new FormMainPresenter(servingView);
             serving.Initialise();
-            RemoteSerialDevice remote = new RemoteSerialDevice();
-            remote.Configuration.SetOption("Address", "127.0.0.1");
-            remote.Configuration.SetOption("Port", port);
-            remote.Configuration.SetOption("RemoteDeviceId", laser.Id);
             try
             {
-                // The host thread may still be opening the port.
-                Assert.True(TestLaser.WaitFor(() => { try { remote.Connect(); return true; } catch { return false; } }));
+                RemoteSerialDevice remote = TestLaser.ConnectRemoteDevice(port, laser.Id);
                 Assert.True(TestLaser.WaitFor(() => servingView.NetworkConnectionState));
                 Assert.Contains("127.0.0.1", servingView.NetworkStatus);
 

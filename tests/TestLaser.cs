@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using QUAVOVO.LaserTest4.Devices;
+using QUAVOVO.LaserTest4.Devices.Remote;
 using QUAVOVO.LaserTest4.Services;
 using QUAVOVO.Stubs.Laser;
 using Xunit;
@@ -78,6 +79,20 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 Thread.Sleep(20);
             }
             return met;
+        }
+
+        /// <summary>
+        /// A network device of another copy of the program, connected to the device served under
+        /// the given id on 127.0.0.1. The serving host's thread may still be opening the port.
+        /// </summary>
+        public static RemoteSerialDevice ConnectRemoteDevice(string port, string deviceId)
+        {
+            RemoteSerialDevice remote = new RemoteSerialDevice();
+            remote.Configuration.SetOption("Address", "127.0.0.1");
+            remote.Configuration.SetOption("Port", port);
+            remote.Configuration.SetOption("RemoteDeviceId", deviceId);
+            Assert.True(WaitFor(() => { try { remote.Connect(); return true; } catch { return false; } }));
+            return remote;
         }
 
         /// <summary>

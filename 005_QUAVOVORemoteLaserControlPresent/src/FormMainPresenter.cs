@@ -95,12 +95,9 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             bool allow = ConfigurationService.GetConfigurationOptionById("AllowIncomingConnections") == bool.TrueString;
             string port = ConfigurationService.GetConfigurationOptionById("IncomingConnectionPort");
 
-            if (incomingConnectionsHost != null && (!allow || port != incomingConnectionPort))
+            if (!allow || port != incomingConnectionPort)
             {
-                incomingConnectionsHost.Stop();
-                incomingConnectionsHost = null;
-                view.NetworkStatus = string.Empty;
-                view.NetworkConnectionState = false;
+                stopIncomingConnections();
             }
 
             if (allow && incomingConnectionsHost == null)
@@ -110,6 +107,16 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
                 incomingConnectionsHost.ClientConnected += new EventHandler<ClientConnectedEventArgs>(incomingConnectionsHost_ClientConnected);
                 incomingConnectionsHost.ClientDisconnected += new EventHandler<EventArgs>(incomingConnectionsHost_ClientDisconnected);
                 incomingConnectionsHost.Start();
+            }
+        }
+
+        private void stopIncomingConnections()
+        {
+            if (incomingConnectionsHost != null)
+            {
+                incomingConnectionsHost.Stop();
+                incomingConnectionsHost = null;
+                incomingConnectionsHost_ClientDisconnected(this, EventArgs.Empty);
             }
         }
 
@@ -195,11 +202,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         public void Disconnect()
         {
             ConfigurationService.Updated -= ConfigurationService_Updated;
-            if (incomingConnectionsHost != null)
-            {
-                incomingConnectionsHost.Stop();
-                incomingConnectionsHost = null;
-            }
+            stopIncomingConnections();
             if (device != null)
             {
                 device.Connected -= device_Connected;
