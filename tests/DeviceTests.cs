@@ -1,9 +1,12 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using QUAVOVO.LaserTest4.Data;
 using QUAVOVO.LaserTest4.Devices;
 using QUAVOVO.LaserTest4.Devices.DeviceProperties;
+using QUAVOVO.LaserTest4.Devices.Serial;
+using QUAVOVO.Stubs.Laser;
 using Xunit;
 
 namespace QUAVOVO.RemoteLaserControl.Tests
@@ -53,6 +56,37 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             laser.Info = info;
             laser.Connect();
             return laser;
+        }
+
+        [Fact]
+        public void SerialLinkOpensAtTheChosenBaudRateAndShowsIt()
+        {
+            // The laser stand-in on a pseudo-terminal, linked as stubs/laser/start-laser.sh links
+            // it; tests/run.sh preloads the shim Mono needs to open it.
+            string port = Path.Combine(folder, "ttyLaser");
+            using (Process standIn = Process.Start(new ProcessStartInfo("socat",
+                "pty,raw,echo=0,link=" + port + " EXEC:\"mono " + typeof(LaserStandIn).Assembly.Location + "\"") { UseShellExecute = false }))
+            {
+                try
+                {
+                    Assert.True(TestLaser.WaitFor(() => File.Exists(port)));
+                    SerialDevice serial = new SerialDevice(new DeviceConfiguration(), DeviceInfoFactory.GetDeviceInfoFromModelName("MPC6000"));
+                    serial.Configuration.SetOption("PortName", port);
+                    serial.Configuration.SetOption("BaudRate", "38400");
+                    serial.Info.AutoUpdate = false;
+                    serial.Connect();
+
+                    string firmware;
+                    Assert.True(serial.ExecuteCommand("SOFTVER?", out firmware));
+                    Assert.Equal(LaserStandIn.Firmware, firmware);
+                    Assert.Equal("Device Connected: " + port + "-38400", serial.ConnectionDetails);
+                    serial.Disconnect();
+                }
+                finally
+                {
+                    standIn.Kill();
+                }
+            }
         }
 
         [Fact]

@@ -55,6 +55,24 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             Assert.DoesNotContain("127.0.0.1", SavedBlacklist());
         }
 
+        [Fact]
+        public void J12_PropertyQueriesAreAnsweredFromTheClientsLaserUnderTheSTXETXFormatter()
+        {
+            session.Connect();
+            session.HostView.SelectedCommandFormatter = "STXETX";
+            session.Host.ChangeCommandFormatter();
+            try
+            {
+                session.Host.SendCommand(".LaserTemperature");
+                Assert.Equal(session.Laser.Laser.LaserTemperature.ToString("0.0") + "°C", session.HostView.Lines().Last());
+            }
+            finally
+            {
+                session.HostView.SelectedCommandFormatter = "CRLF";
+                session.Host.ChangeCommandFormatter();
+            }
+        }
+
         private static string[] SavedBlacklist()
         {
             XmlDocument config = new XmlDocument();
@@ -152,7 +170,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
 
             public string Status { get; set; }
             public bool RemoteClientConnected { set { ClientConnected = value; } }
-            public string SelectedCommandFormatter { get { return "CRLF"; } }
+            public string SelectedCommandFormatter { get; set; } = "CRLF";
             public string ListeningPort { get; private set; }
             public List<string> BlacklistedClients { get; set; }
             public void ShowControlPanelForm() { }

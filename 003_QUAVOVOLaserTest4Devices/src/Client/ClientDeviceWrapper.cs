@@ -45,7 +45,7 @@ namespace QUAVOVO.LaserTest4.Devices.Client {
         public bool ExecuteCommand(string command, int responseLines, bool applyCommandFormatting, out string response){
             bool toReturn=false;
 
-            if (command.StartsWith(".")) {
+            if (command.TrimStart('\x002').StartsWith(".")) {
                 string propId = command.Trim(trimChars);
                 IProperty prop = device.Info.Properties[propId];
                 

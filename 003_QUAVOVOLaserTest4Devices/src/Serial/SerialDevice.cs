@@ -176,7 +176,7 @@ namespace QUAVOVO.LaserTest4.Devices.Serial
             {
                 if (IsConnected)
                 {
-                    return "Device Connected: " + Configuration.GetOption("PortName") + "-" + Info.GetOption("BaudRate");
+                    return "Device Connected: " + Configuration.GetOption("PortName") + "-" + serial.BaudRate;
                 }
                 else
                 {
