@@ -43,16 +43,25 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         }
 
         [Fact]
-        public void J12_BlacklistingTheClientAndRemovingItUpdateTheListAndTheSavedConfiguration()
+        public void J12_ABlacklistedClientIsRefusedUntilItIsRemovedFromTheSavedList()
         {
             session.Connect();
             session.Host.BlacklistCurrentClient();
             Assert.Contains("127.0.0.1", session.HostView.BlacklistedClients);
             Assert.Contains("127.0.0.1", SavedBlacklist());
 
+            session.Host.DisconnectClient();
+            Assert.True(TestLaser.WaitFor(() => !session.ClientView.State));
+            session.Client.SwitchConnectionState();
+            Assert.Equal("Connection Refused.", session.ClientView.ErrorCaption);
+            Assert.False(session.HostView.ClientConnected);
+
             session.Host.RemoveClientFromBlacklist("127.0.0.1");
             Assert.DoesNotContain("127.0.0.1", session.HostView.BlacklistedClients);
             Assert.DoesNotContain("127.0.0.1", SavedBlacklist());
+            session.ClientView.ErrorCaption = null;
+            session.Connect();
+            Assert.Null(session.ClientView.ErrorCaption);
         }
 
         [Fact]
@@ -152,10 +161,8 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             public string Address { get; set; }
             public string Port { get; set; }
             public string Status { get; set; }
-            public void ShowError(string caption, string errorText)
-            {
-                throw new Xunit.Sdk.XunitException(caption + " " + errorText);
-            }
+            public string ErrorCaption;
+            public void ShowError(string caption, string errorText) { ErrorCaption = caption; }
         }
 
         public class FakeHostView : IFormRemoteConnectionHost

@@ -127,6 +127,8 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             this.remoteDevice.Connected += new EventHandler<DeviceConnectionEventArgs>(
                 this.remoteDevice_Connected);
             this.remoteDevice.Disconnected += new EventHandler(this.remoteDevice_Disconnected);
+            // A client on the blacklist is refused each time it tries to connect.
+            this.remoteDevice.IsClientRefused = address => this.BlacklistedClients.Contains(address);
 
             RemoteDeviceServicesHost dsh = new RemoteDeviceServicesHost(
                 ConfigurationService.GetConfigurationOptionById("IncomingConnectionPort"));

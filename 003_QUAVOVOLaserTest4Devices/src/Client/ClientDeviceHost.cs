@@ -51,6 +51,11 @@ namespace QUAVOVO.LaserTest4.Devices.Client
         }
 
         /// <summary>
+        /// Decides from a client's address whether it is refused when it subscribes; unset, none is.
+        /// </summary>
+        public Predicate<string> IsClientRefused { get; set; }
+
+        /// <summary>
         /// Starts listening; returns once the host is open.
         /// </summary>
         public void Start()
@@ -152,7 +157,7 @@ namespace QUAVOVO.LaserTest4.Devices.Client
         }
 
         /// <summary>
-        /// Attaches the calling session's client unless another one is attached.
+        /// Attaches the calling session's client unless another one is attached or it is refused.
         /// </summary>
         private bool subscribe()
         {
@@ -160,6 +165,8 @@ namespace QUAVOVO.LaserTest4.Devices.Client
             IContextChannel channel = context.Channel;
             RemoteEndpointMessageProperty endpoint =
                 context.IncomingMessageProperties[RemoteEndpointMessageProperty.Name] as RemoteEndpointMessageProperty;
+            string address = endpoint != null ? endpoint.Address : "unknown address";
+            Predicate<string> isClientRefused = IsClientRefused;
 
             lock (syncRoot)
             {
@@ -168,9 +175,13 @@ namespace QUAVOVO.LaserTest4.Devices.Client
                     // Subscribing again from the attached session changes nothing.
                     return clientChannel == channel && !clientDetaching;
                 }
+                if (isClientRefused != null && isClientRefused(address))
+                {
+                    return false;
+                }
                 client = context.GetCallbackChannel<IClientDeviceCallback>();
                 clientChannel = channel;
-                clientAddress = endpoint != null ? endpoint.Address : "unknown address";
+                clientAddress = address;
             }
 
             channel.Faulted += new EventHandler(clientChannel_Ended);

@@ -107,6 +107,14 @@ namespace QUAVOVO.LaserTest4.Devices.Client
         }
 
         /// <summary>
+        /// Decides from a client's address whether the host refuses it when it subscribes.
+        /// </summary>
+        public Predicate<string> IsClientRefused
+        {
+            set { clientDeviceHost.IsClientRefused = value; }
+        }
+
+        /// <summary>
         /// Disconnect the client host from the current client
         /// </summary>
         public void DisconnectClient()
