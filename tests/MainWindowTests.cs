@@ -1,15 +1,19 @@
 using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using QUAVOVO.LaserTest4.Devices;
 using QUAVOVO.LaserTest4.Devices.Remote;
 using QUAVOVO.LaserTest4.Services;
 using QUAVOVO.RemoteLaserControl.Presentation;
+using QUAVOVO.RemoteLaserControl.Windows.UI;
 using Xunit;
 
 namespace QUAVOVO.RemoteLaserControl.Tests
 {
     /// <summary>
-    /// The main window's jobs (J3 to J7, J13's status) through FormMainPresenter, with the laser's
-    /// answers from the test double.
+    /// The main window's jobs (J3 to J7 through FormMainPresenter, J13 through the window itself),
+    /// with the laser's answers from the test double.
     /// </summary>
     public class MainWindowTests : IDisposable
     {
@@ -147,31 +151,74 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             Assert.Equal("300", laser.Laser.Saved["SETPOWER"]);
         }
 
+        /// <summary>
+        /// J13 through the real window: its Disconnect button, answered Yes, drops the remote user
+        /// and the laser without holding up the window.
+        /// </summary>
         [Fact]
-        public void IncomingConnectionsShowTheRemoteUserWhoCanBeDisconnected()
+        public void IncomingConnectionsShowTheRemoteUserWhomDisconnectDropsWithTheLaser()
         {
             string port = TestLaser.FreePort();
             ConfigurationService.SetConfigurationOptionById("AllowIncomingConnections", "True");
             ConfigurationService.SetConfigurationOptionById("IncomingConnectionPort", port);
-            MainView servingView = new MainView();
-            FormMainPresenter serving = new FormMainPresenter(servingView);
-            serving.Initialise();
+            FormMain window = null;
+            RemoteSerialDevice remote = null;
+            Thread ui = new Thread(() =>
+            {
+                window = new FormMain();
+                // Answers Yes to the window's question whether to disconnect the remote user.
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100, Enabled = true };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != window).ToList())
+                    {
+                        form.DialogResult = DialogResult.Yes;
+                    }
+                };
+                Application.Run(window);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
             try
             {
-                RemoteSerialDevice remote = TestLaser.ConnectRemoteDevice(port, laser.Id);
-                Assert.True(TestLaser.WaitFor(() => servingView.NetworkConnectionState));
-                Assert.Contains("127.0.0.1", servingView.NetworkStatus);
+                Assert.True(TestLaser.WaitFor(() => window != null && window.IsHandleCreated));
+                Button button = (Button)window.Controls.Find("btnSwitchConnection", true)[0];
+                ToolStripItemCollection status = ((StatusStrip)window.Controls.Find("statusStrip1", true)[0]).Items;
+                Func<string> shown = () => onWindow(window, () => button.Text + "|" + status["tsStatus"].Text + "|" + status["tsNetworkStatus"].Text);
 
-                serving.KillClientConnection();
-                Assert.True(TestLaser.WaitFor(() => !servingView.NetworkConnectionState && !remote.IsConnected));
-                Assert.Equal(string.Empty, servingView.NetworkStatus);
+                onWindow(window, () => { button.PerformClick(); return 0; });
+                Assert.True(TestLaser.WaitFor(() => laser.IsConnected && shown().StartsWith("Disconnect|")));
+                remote = TestLaser.ConnectRemoteDevice(port, laser.Id);
+                Assert.True(TestLaser.WaitFor(() => shown().EndsWith("|Remote user connected: 127.0.0.1")));
+
+                window.BeginInvoke((MethodInvoker)(() => button.PerformClick()));
+                Assert.True(TestLaser.WaitFor(() => !remote.IsConnected && shown() == "Connect|Not Connected.|"));
+                Assert.False(laser.IsConnected);
             }
             finally
             {
-                // Closing the window stops the host.
-                serving.Disconnect();
+                // Closing the window stops serving the laser; a remote user left over from a
+                // failure goes first.
+                if (remote != null)
+                {
+                    remote.Disconnect();
+                }
+                window.BeginInvoke((MethodInvoker)window.Close);
+                ui.Join(TimeSpan.FromSeconds(90));
                 ConfigurationService.SetConfigurationOptionById("AllowIncomingConnections", "False");
             }
+        }
+
+        /// <summary>
+        /// Runs the work on the window's thread, failing if that thread doesn't get to it within
+        /// the tests' bound.
+        /// </summary>
+        private static T onWindow<T>(Form window, Func<T> work)
+        {
+            IAsyncResult result = window.BeginInvoke(work);
+            Assert.True(result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(30)), "The window did not answer.");
+            return (T)window.EndInvoke(result);
         }
 
         private class MainView : IFormMain

@@ -21,7 +21,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         private RemoteDeviceServicesHost incomingConnectionsHost;
         private string incomingConnectionPort;
         private bool isViewConfigured;
-        private bool isPolling;
+        private bool isClientToBeDisconnected;
         private bool? isInPowerMode;
 
         public FormMainPresenter(IFormMain view)
@@ -81,7 +81,6 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             view.ConnectionControlsEnabled = true;
             view.Status = device.IsConnected ? device.ConnectionDetails : "Not Connected.";
             isViewConfigured = false;
-            isPolling = device.IsConnected;
             view.ConnectionState = device.IsConnected;
 
             StartIncomingConnections();
@@ -142,7 +141,6 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         private void device_Disconnected(object sender, EventArgs e)
         {
             isInPowerMode = null;
-            isPolling = false;
             view.ConnectionState = false;
             view.Status = "Not Connected.";
         }
@@ -161,6 +159,15 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             if (device.IsConnected)
             {
                 disconnect();
+                if (isClientToBeDisconnected)
+                {
+                    // The laser goes first, so the remote user's answer, which disconnects it
+                    // through the service, finds nothing to do; the window doesn't wait for it.
+                    isClientToBeDisconnected = false;
+                    Thread disconnectClientThread = new Thread(incomingConnectionsHost.DisconnectClient);
+                    disconnectClientThread.IsBackground = true;
+                    disconnectClientThread.Start();
+                }
             }
             else
             {
@@ -184,8 +191,6 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
                     device.Disconnect();
                     throw new Exception("The laser did not answer. Please check the connection options.");
                 }
-
-                isPolling = true;
             }
             catch (Exception e)
             {
@@ -228,8 +233,8 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
 
         /// <summary>
         /// Called on each tick of the window's timer while connected. A device that doesn't poll
-        /// itself (a remote client's laser) has its properties updated here, unless it was
-        /// connected by someone else, such as a remote user of the local laser.
+        /// itself (a remote client's laser, or the local laser while a remote user has it) has its
+        /// properties updated here.
         /// </summary>
         public void UpdateView()
         {
@@ -238,7 +243,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
                 return;
             }
 
-            if (!device.AutoUpdate && isPolling)
+            if (!device.AutoUpdate)
             {
                 foreach (IProperty p in device.Info.Properties)
                 {
@@ -447,14 +452,12 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         }
 
         /// <summary>
-        /// Disconnects the remote user of the local laser.
+        /// Disconnects the remote user of the local laser once the window's ChangeConnectionState,
+        /// which follows, has disconnected the laser.
         /// </summary>
         public void KillClientConnection()
         {
-            if (incomingConnectionsHost != null)
-            {
-                incomingConnectionsHost.DisconnectClient();
-            }
+            isClientToBeDisconnected = incomingConnectionsHost != null;
         }
     }
 }
