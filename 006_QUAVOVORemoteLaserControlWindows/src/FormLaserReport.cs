@@ -42,30 +42,17 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 		{
 			set
 			{
-				try
+				UiThread.Run( this, () =>
 				{
-					if ( InvokeRequired && IsHandleCreated )
+					if ( webReport != null )
 					{
-						BeginInvoke( ( MethodInvoker ) ( () => { ReportHtml = value; } ) );
-						return;
+						webReport.DocumentText = value ?? string.Empty;
 					}
-				}
-				catch ( InvalidOperationException )
-				{
-					return;
-				}
-				if ( IsDisposed )
-				{
-					return;
-				}
-				if ( webReport != null )
-				{
-					webReport.DocumentText = value ?? string.Empty;
-				}
-				else
-				{
-					txtReport.Text = HtmlToText( value );
-				}
+					else
+					{
+						txtReport.Text = HtmlToText( value );
+					}
+				} );
 			}
 		}
 

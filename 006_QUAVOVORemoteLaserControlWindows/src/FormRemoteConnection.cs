@@ -34,15 +34,14 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
         {
             set
             {
-                if (UiThread.Post(this, () => { ConnectionState = value; }))
+                UiThread.Run(this, () =>
                 {
-                    return;
-                }
-                // While connected the address and port are locked.
-                btnSwitchConnection.Text = value ? "Disconnect" : "Connect";
-                btnSwitchConnection.Enabled = true;
-                txtAddress.Enabled = !value;
-                txtPort.Enabled = !value;
+                    // While connected the address and port are locked.
+                    btnSwitchConnection.Text = value ? "Disconnect" : "Connect";
+                    btnSwitchConnection.Enabled = true;
+                    txtAddress.Enabled = !value;
+                    txtPort.Enabled = !value;
+                });
             }
         }
 
@@ -62,21 +61,16 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
         {
             set
             {
-                if (UiThread.Post(this, () => { Status = value; }))
-                {
-                    return;
-                }
-                tslblStatus.Text = value;
+                UiThread.Run(this, () => { tslblStatus.Text = value; });
             }
         }
 
         public void ShowError(string caption, string errorText)
         {
-            if (UiThread.Post(this, () => { ShowError(caption, errorText); }))
+            UiThread.Run(this, () =>
             {
-                return;
-            }
-            MessageBox.Show(this, errorText, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, errorText, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            });
         }
 
         private void btnSwitchConnection_Click(object sender, EventArgs e)

@@ -38,11 +38,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
         {
             set
             {
-                if (UiThread.Post(this, () => { Status = value; }))
-                {
-                    return;
-                }
-                tslblStatus.Text = value;
+                UiThread.Run(this, () => { tslblStatus.Text = value; });
             }
         }
 
@@ -50,15 +46,14 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
         {
             set
             {
-                if (UiThread.Post(this, () => { RemoteClientConnected = value; }))
+                UiThread.Run(this, () =>
                 {
-                    return;
-                }
-                txtCommand.Enabled = value;
-                btnSend.Enabled = value;
-                btnDisconnectClient.Enabled = value;
-                btnBlacklistClient.Enabled = value;
-                btnControlPanel.Enabled = value;
+                    txtCommand.Enabled = value;
+                    btnSend.Enabled = value;
+                    btnDisconnectClient.Enabled = value;
+                    btnBlacklistClient.Enabled = value;
+                    btnControlPanel.Enabled = value;
+                });
             }
         }
 
@@ -81,22 +76,17 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
 
         public void AddTerminalText(string text)
         {
-            if (UiThread.Post(this, () => { AddTerminalText(text); }))
-            {
-                return;
-            }
-            txtTerminal.AppendText(text + Environment.NewLine);
+            UiThread.Run(this, () => { txtTerminal.AppendText(text + Environment.NewLine); });
         }
 
         public void ShowControlPanelForm()
         {
-            if (UiThread.Post(this, ShowControlPanelForm))
+            UiThread.Run(this, () =>
             {
-                return;
-            }
-            // The presenter has made the remote laser the default device, so the main window
-            // works on it.
-            new FormMain().Show();
+                // The presenter has made the remote laser the default device, so the main window
+                // works on it.
+                new FormMain().Show();
+            });
         }
 
         public List<string> BlacklistedClients
@@ -112,20 +102,19 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
             }
             set
             {
-                if (UiThread.Post(this, () => { BlacklistedClients = value; }))
+                UiThread.Run(this, () =>
                 {
-                    return;
-                }
-                lstBlacklist.Items.Clear();
-                foreach (string client in value)
-                {
-                    // The saved list may hold empty entries; they are not shown.
-                    if (client != string.Empty)
+                    lstBlacklist.Items.Clear();
+                    foreach (string client in value)
                     {
-                        lstBlacklist.Items.Add(client);
+                        // The saved list may hold empty entries; they are not shown.
+                        if (client != string.Empty)
+                        {
+                            lstBlacklist.Items.Add(client);
+                        }
                     }
-                }
-                btnRemoveBlacklisted.Enabled = lstBlacklist.SelectedItem != null;
+                    btnRemoveBlacklisted.Enabled = lstBlacklist.SelectedItem != null;
+                });
             }
         }
 

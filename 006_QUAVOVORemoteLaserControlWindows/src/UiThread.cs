@@ -13,7 +13,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
         /// <summary>
         /// Returns false, doing nothing, when called on the UI thread; otherwise passes the work on.
         /// </summary>
-        public static bool Post(Control control, MethodInvoker action)
+        private static bool Post(Control control, MethodInvoker action)
         {
             if (!control.InvokeRequired)
             {
