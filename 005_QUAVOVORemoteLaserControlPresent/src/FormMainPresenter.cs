@@ -378,9 +378,8 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         public void SetPower(string value)
         {
             float power;
-            if (!float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out power) && !float.TryParse(value, out power))
+            if (!tryParseSetpoint(value, "Invalid Power", out power))
             {
-                view.ShowError("Invalid Power", "\"" + value + "\" is not a number.");
                 return;
             }
             if (power > PowerLimit)
@@ -397,12 +396,24 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         public void SetCurrent(string value)
         {
             float current;
-            if (!float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out current) && !float.TryParse(value, out current))
+            if (tryParseSetpoint(value, "Invalid Current", out current))
             {
-                view.ShowError("Invalid Current", "\"" + value + "\" is not a number.");
-                return;
+                setSetpoint("CurrentSetpoint", current, false);
             }
-            setSetpoint("CurrentSetpoint", current, false);
+        }
+
+        /// <summary>
+        /// Reads a number typed in either the invariant or the user's culture, or shows the error
+        /// under the given caption.
+        /// </summary>
+        private bool tryParseSetpoint(string value, string errorCaption, out float setpoint)
+        {
+            if (float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out setpoint) || float.TryParse(value, out setpoint))
+            {
+                return true;
+            }
+            view.ShowError(errorCaption, "\"" + value + "\" is not a number.");
+            return false;
         }
 
         private void setSetpoint(string setpointId, float value, bool powerMode)
