@@ -140,6 +140,23 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             Assert.Equal(750, laser.Laser.PowerSetpoint);
         }
 
+        /// <summary>
+        /// The window's timer reads the laser while the service serving it may disconnect it on
+        /// another thread; here the disconnect lands in the middle of showing the mode.
+        /// </summary>
+        [Fact]
+        public void ALaserDisconnectedWhileTheModeIsShownLeavesTheViewWhole()
+        {
+            laser.Laser.PowerMode = false;
+            view.PowerModeShown = () => laser.Disconnect();
+            // As when the service connects the laser for a remote user.
+            laser.Connect();
+
+            presenter.UpdateView();
+            Assert.True(view.IsInCurrentMode);
+            Assert.False(view.ConnectionState);
+        }
+
         [Fact]
         public void SaveSettingsStoresThemInTheLaser()
         {
@@ -230,6 +247,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             public volatile bool NetworkConnectionState;
             public bool LaserEnableState, IsInCurrentMode, IsInPowerMode, IsShutterOpen, ShutterControlsEnabled;
             public float MaxPower;
+            public Action PowerModeShown;
 
             bool IFormMain.ConnectionState { set { ConnectionState = value; } }
             string IFormMain.LaserType { set { LaserType = value; } }
@@ -239,7 +257,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             string IFormMain.CalibrationDate { set { CalibrationDate = value; } }
             bool IFormMain.LaserEnableState { set { LaserEnableState = value; } }
             bool IFormMain.IsInCurrentMode { set { IsInCurrentMode = value; } }
-            bool IFormMain.IsInPowerMode { set { IsInPowerMode = value; } }
+            bool IFormMain.IsInPowerMode { set { IsInPowerMode = value; if (PowerModeShown != null) PowerModeShown(); } }
             bool IFormMain.IsShutterOpen { set { IsShutterOpen = value; } }
             string IFormMain.HeadTemperature { set { HeadTemperature = value; } }
             string IFormMain.PSUTemperature { set { PSUTemperature = value; } }

@@ -267,9 +267,10 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             }
             if (device["PowerMode"] != null && isInPowerMode != (bool)device["PowerMode"].Value)
             {
-                isInPowerMode = (bool)device["PowerMode"].Value;
-                view.IsInPowerMode = isInPowerMode.Value;
-                view.IsInCurrentMode = !isInPowerMode.Value;
+                bool powerMode = (bool)device["PowerMode"].Value;
+                isInPowerMode = powerMode;
+                view.IsInPowerMode = powerMode;
+                view.IsInCurrentMode = !powerMode;
             }
             if (device["Power"] != null && device["PowerSetpoint"] != null)
             {
