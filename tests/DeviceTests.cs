@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using QUAVOVO.LaserTest4.Data;
 using QUAVOVO.LaserTest4.Devices;
 using QUAVOVO.LaserTest4.Devices.DeviceProperties;
@@ -213,6 +214,51 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             Assert.DoesNotContain("N/A", html);
             Assert.DoesNotContain("{DateTime}", html);
             Assert.EndsWith("</html>", html.Trim());
+        }
+
+        /// <summary>
+        /// Disconnect lets the polling thread end the call it is in by itself rather than aborting
+        /// it: Mono ends the whole process when a thread is aborted while it throws.
+        /// </summary>
+        [Fact]
+        public void DisconnectLetsThePollingThreadEndItsLastCall()
+        {
+            PollingLaser laser = new PollingLaser();
+            laser.Connect();
+            Assert.True(laser.InCall.Wait(TimeSpan.FromSeconds(30)));
+
+            laser.Disconnect();
+            Assert.False(laser.Aborted);
+            Assert.False(laser.IsConnected);
+        }
+
+        private class PollingLaser : TestLaser
+        {
+            public readonly ManualResetEventSlim InCall = new ManualResetEventSlim(false);
+            public volatile bool Aborted;
+
+            public PollingLaser() : base("Polling" + Guid.NewGuid(), true) { }
+
+            public override bool ExecuteCommand(string command, int responseLines, bool applyCommandFormatting, out string response)
+            {
+                response = string.Empty;
+                try
+                {
+                    // Like a serial read, which fails after its timeout once the port is closed.
+                    InCall.Set();
+                    while (IsConnected)
+                    {
+                        Thread.Sleep(10);
+                    }
+                    Thread.Sleep(200);
+                    return false;
+                }
+                catch (ThreadAbortException)
+                {
+                    Aborted = true;
+                    throw;
+                }
+            }
         }
 
         private string writeTestDefinition()

@@ -201,7 +201,11 @@ namespace QUAVOVO.LaserTest4.Devices
                     {
                         try
                         {
-                            if (deviceThread != null) 
+                            // The polling thread ends by itself once the device is disconnected, and is
+                            // aborted only if it hasn't within a few seconds: Mono ends the whole process
+                            // when a thread is aborted while it throws (mono/mono#20181), as its last call
+                            // often does when the link closes.
+                            if (deviceThread != null && !deviceThread.Join(TimeSpan.FromSeconds(5))) 
                             { 
                                 deviceThread.Abort(); 
                                 while (deviceThread.IsAlive) { }
