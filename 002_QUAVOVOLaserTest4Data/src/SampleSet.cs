@@ -48,11 +48,12 @@ namespace QUAVOVO.LaserTest4.Data
                 }
             }
             DataRow r = data.NewRow();
-            // The timestamp is set by the set at the time of insertion and overwrites any
-            // timestamp property with the same id. sampleId is filled in by AutoIncrement.
+            // The timestamp is set by the set at the time of insertion; a timestamp property of
+            // the sample overwrites it. sampleId is filled in by AutoIncrement, never from the sample.
             r["timestamp"] = DateTime.Now;
             foreach (IProperty p in sampleToAdd)
             {
+                if (data.Columns[(string)p.Info.Id].AutoIncrement) continue;
                 // The value must be convertible to the type of the column created from the first
                 // property seen with this id; otherwise the assignment throws.
                 r[(string)p.Info.Id] = p.Value;
