@@ -31,6 +31,11 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             Assert.Null(set.GetSampleById(0));
             Assert.Null(set.GetSampleById(4));
             Assert.Null(new SampleSet().GetLastSample());
+
+            // A sample taken from the set goes back in under a new id.
+            set.AddSample(set.GetFirstSample());
+            Assert.Equal(4, set.GetLastSample().Properties["sampleid"].Value);
+            Assert.Equal(10.5f, set.GetLastSample().Properties["laser1.power"].Value);
         }
 
         [Fact]
@@ -45,6 +50,23 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             };
             var actual = new[] { -1f, 0f, 2f, 5f, 8f, 10f, 11f }.Select(limits.CheckValueAgainstLimits).ToArray();
             Assert.Equal(expected, actual);
+
+            // Without Low and High the warnings bound the Ok band.
+            Assert.Equal(PropertyLimits.LimitCheck.Ok, new PropertyLimits(0f, 10f, 9f, 1f).CheckValueAgainstLimits(5f));
+
+            // Definition files write a point as the decimal separator, whatever the machine's culture.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var xml = new System.Xml.XmlDocument();
+                xml.LoadXml("<limits><min>0.5</min><max>10</max><lowWarning>1</lowWarning><highWarning>9</highWarning><high>8</high><low>2</low></limits>");
+                Assert.Equal(0.5f, new PropertyLimits(xml.DocumentElement).Min);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 
 
@@ -27,21 +28,21 @@ namespace QUAVOVO.LaserTest4.Data
         private float low;
 
         /// <summary>
-        /// All six elements are required; a missing one throws NullReferenceException, and
-        /// float.Parse uses the current culture, so the decimal separator depends on the machine.
+        /// All six elements are required; a missing one throws NullReferenceException. The values
+        /// are read with a point as the decimal separator, whatever the machine's culture.
         /// </summary>
         public PropertyLimits(XmlNode limitXml)
         {
-            this.min = float.Parse(limitXml.SelectSingleNode("./min").InnerText);
-            this.max = float.Parse(limitXml.SelectSingleNode("./max").InnerText);
-            this.lowWarning = float.Parse(limitXml.SelectSingleNode("./lowWarning").InnerText);
-            this.highWarning = float.Parse(limitXml.SelectSingleNode("./highWarning").InnerText);
-            this.high = float.Parse(limitXml.SelectSingleNode("./high").InnerText);
-            this.low = float.Parse(limitXml.SelectSingleNode("./low").InnerText);
+            this.min = float.Parse(limitXml.SelectSingleNode("./min").InnerText, CultureInfo.InvariantCulture);
+            this.max = float.Parse(limitXml.SelectSingleNode("./max").InnerText, CultureInfo.InvariantCulture);
+            this.lowWarning = float.Parse(limitXml.SelectSingleNode("./lowWarning").InnerText, CultureInfo.InvariantCulture);
+            this.highWarning = float.Parse(limitXml.SelectSingleNode("./highWarning").InnerText, CultureInfo.InvariantCulture);
+            this.high = float.Parse(limitXml.SelectSingleNode("./high").InnerText, CultureInfo.InvariantCulture);
+            this.low = float.Parse(limitXml.SelectSingleNode("./low").InnerText, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
-        /// Low and high are not set here and stay 0, which affects CheckValueAgainstLimits.
+        /// Low and high are taken from the warning values here.
         /// </summary>
         public PropertyLimits(float min, float max, float highWarning, float lowWarning)
         {
@@ -49,6 +50,8 @@ namespace QUAVOVO.LaserTest4.Data
             this.max = max;
             this.highWarning = highWarning;
             this.lowWarning = lowWarning;
+            this.high = highWarning;
+            this.low = lowWarning;
         }
 
         public float LowWarning
