@@ -38,7 +38,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         {
             OptionsView view = new OptionsView();
             FormOptionsPresenter presenter = serialOptions(view);
-            File.Delete(configFile);
+            Directory.Delete(Path.GetDirectoryName(configFile), true);
             Assert.True(presenter.SaveOptions());
             presenter = new FormOptionsPresenter(view);
             view.IsSerialConnection = false;

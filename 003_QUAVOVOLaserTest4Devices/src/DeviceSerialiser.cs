@@ -63,7 +63,8 @@ namespace QUAVOVO.LaserTest4.Devices
 
                 devicesNode.AppendChild(deviceNode);
             }
-            // Saves the whole document back, overwriting the file.
+            // Saves the whole document back, overwriting the file; the folder is made on the first save.
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(configFilename));
             doc.Save(configFilename);
         }
         private XmlNode getDeviceNode(XmlDocument configXml, IDevice device)

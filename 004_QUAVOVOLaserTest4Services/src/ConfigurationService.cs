@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Xml;
 using System.Collections.Generic;
 
@@ -98,11 +99,13 @@ namespace QUAVOVO.LaserTest4.Services
 		private static void saveXml()
 		{
 			// The file is re-read so anything outside the options list is kept. If it has no
-			// options element, RemoveAll fails on null.
+			// options element, one is added.
 			XmlDocument xml = loadXml();
 			
 			// Clear out the configuration options list
 			XmlNode optionsNode = xml.SelectSingleNode("/configuration/options");
+			if (optionsNode == null)
+				optionsNode = xml.DocumentElement.AppendChild(xml.CreateElement("options"));
 			optionsNode.RemoveAll();
 			
 			foreach (KeyValuePair<string,string> pair in configurationOptions)
@@ -116,11 +119,13 @@ namespace QUAVOVO.LaserTest4.Services
 				xmlNode = null;
 			}
 
-			// After a successful write the file exists, so later reads no longer count as a first
-			// run; this is set before Save, so it stays false even if Save throws.
-			isFirstRun = false;
-					
+			// The folder is made on the first save.
+			Directory.CreateDirectory(Path.GetDirectoryName(configXmlFile));
 			xml.Save(configXmlFile);
+
+			// After a successful write the file exists, so later reads no longer count as a first
+			// run; if Save throws, this stays as it was.
+			isFirstRun = false;
 		}
 		
 		public static void Save()
