@@ -82,6 +82,13 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                     Assert.Equal(LaserStandIn.Firmware, firmware);
                     Assert.Equal("Device Connected: " + port + "-38400", serial.ConnectionDetails);
                     serial.Disconnect();
+
+                    // Built from its options alone, it starts from the unknown serial definition.
+                    SerialDevice plain = new SerialDevice(serial.Configuration);
+                    plain.Info.AutoUpdate = false;
+                    plain.Connect();
+                    Assert.True(plain.ExecuteCommand("SOFTVER?", out firmware));
+                    plain.Disconnect();
                 }
                 finally
                 {

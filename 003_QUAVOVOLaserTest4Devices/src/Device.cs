@@ -41,7 +41,7 @@ namespace QUAVOVO.LaserTest4.Devices
         }
 
         public Device(DeviceConfiguration deviceOptions)
-            : this(deviceOptions, null)
+            : this(deviceOptions, new UnknownDeviceInfo())
         {
         }
 

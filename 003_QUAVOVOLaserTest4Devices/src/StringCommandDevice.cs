@@ -5,7 +5,7 @@ namespace QUAVOVO.LaserTest4.Devices
     /// </summary>
     public abstract class StringCommandDevice : Device, IStringCommandDevice
     {
-        public StringCommandDevice(DeviceConfiguration deviceOptions) : this(deviceOptions, null) 
+        public StringCommandDevice(DeviceConfiguration deviceOptions) : base(deviceOptions) 
         { 
         }
 

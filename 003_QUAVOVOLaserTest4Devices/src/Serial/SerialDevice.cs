@@ -26,7 +26,7 @@ namespace QUAVOVO.LaserTest4.Devices.Serial
             : base(deviceConfiguration, deviceInfo)
         { }
 
-        public SerialDevice(DeviceConfiguration deviceConfiguration) : this(deviceConfiguration, null) { }
+        public SerialDevice(DeviceConfiguration deviceConfiguration) : this(deviceConfiguration, new UnknownSerialDeviceInfo()) { }
         
         public override bool IsConnected
         {
