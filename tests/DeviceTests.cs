@@ -134,6 +134,8 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             Assert.NotNull(DeviceInfoFactory.GetDeviceInfoFromFirmwareVersion("MPC6000-A-1.2.0"));
             Assert.Null(DeviceInfoFactory.GetDeviceInfoFromFirmwareVersion("MPC6000-A-0.9.0", true));
             Assert.NotNull(DeviceInfoFactory.GetDeviceInfoFromFirmwareVersion("MPC6000-A-0.9.0", false));
+            Assert.NotNull(DeviceInfoFactory.GetDeviceInfoFromFirmwareVersion("MPC6000-A-1.0.0", true));
+            Assert.Null(DeviceInfoFactory.GetDeviceInfoFromFirmwareVersion("MPC6000-A-1.2.0", true));
             Assert.Null(DeviceInfoFactory.GetDeviceInfoFromFirmwareVersion("MPC6000-B-1.0.0", false));
         }
 

@@ -311,6 +311,9 @@ namespace QUAVOVO.LaserTest4.Devices
         public static DeviceInfo GetDeviceInfoFromFirmwareVersion(string firmwareVersion, bool exactMatch)
         {
             DeviceInfo exact = DeviceInfoFactory.GetDeviceInfoFromFirmwareVersion(firmwareVersion);
+            // The lookup above also takes a lower code version; an exact match must have the same firmware.
+            if (exactMatch && exact != null && exact.FirmwareVersion != firmwareVersion)
+                exact = DeviceInfoFactory.GetAllDeviceInfos().Values.FirstOrDefault(di => di.FirmwareVersion == firmwareVersion);
             if (exact == null)
             {
                 if (exactMatch) return exact;
