@@ -185,6 +185,13 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             PropertyLimits limits = laser["PowerSetpoint"].Info.Limits;
             Assert.Equal(PropertyLimits.LimitCheck.High, limits.CheckValueAgainstLimits(1600));
             Assert.Equal(PropertyLimits.LimitCheck.AboveMaximum, limits.CheckValueAgainstLimits(2001));
+
+            // The rate is measured over 50 passes, here far quicker than a millisecond each.
+            for (int i = 0; i < 48; i++)
+            {
+                laser.Poll();
+            }
+            Assert.InRange((float)laser["AcquisitionRate"].Value, 1f, float.MaxValue);
         }
 
         [Fact]

@@ -88,7 +88,7 @@ namespace QUAVOVO.LaserTest4.Devices.DeviceProperties
             if (i == maxTicks)
             {
                 updateTimer.Stop();
-                property.Value = (1000f / (updateTimer.ElapsedMilliseconds / maxTicks));
+                property.Value = (1000f / ((float)updateTimer.Elapsed.TotalMilliseconds / maxTicks));
                 updateTimer.Reset();
                 updateTimer.Start();
                 i = 0;
