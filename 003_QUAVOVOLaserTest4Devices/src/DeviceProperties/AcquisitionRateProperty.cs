@@ -91,7 +91,8 @@ namespace QUAVOVO.LaserTest4.Devices.DeviceProperties
                 property.Value = (1000f / ((float)updateTimer.Elapsed.TotalMilliseconds / maxTicks));
                 updateTimer.Reset();
                 updateTimer.Start();
-                i = 0;
+                // This tick starts the next window, as the first tick started the first one.
+                i = 1;
                 if (Updated != null)
                 {
                     Updated(this, new EventArgs());
