@@ -198,9 +198,12 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         public void CalculationCommandAndSequenceProperties()
         {
             TestLaser laser = connectedLaser(DeviceInfoFactory.CreateDeviceInfosFromFile(writeTestDefinition())[0]);
+            int updates = 0;
+            ((IUpdateableProperty)laser["SwitchOn"]).Updated += (s, e) => updates++;
 
             ((IDeviceCommand)laser["SwitchOn"]).Execute();
             laser.Poll();
+            Assert.Equal(1, updates);
 
             // The sequence set the power, switched the laser on and saved, in that order.
             Assert.True(laser.Laser.LaserOn);

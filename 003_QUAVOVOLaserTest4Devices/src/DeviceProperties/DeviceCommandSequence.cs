@@ -56,6 +56,10 @@ namespace QUAVOVO.LaserTest4.Devices.DeviceProperties
                 {
                     value = false;
                 }
+                if (value && Updated != null)
+                {
+                    Updated(this, new EventArgs());
+                }
             }            
         }
 
