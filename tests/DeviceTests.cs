@@ -214,6 +214,12 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             ((IUpdateableProperty)laser["Current"]).Update(laser, true);
             laser.Poll();
             Assert.Equal(800f / 40f, (float)laser["PowerPerCurrent"].Value);
+
+            // A sequence's step tells its listeners when it has run.
+            SequenceProperty step = new SequenceProperty(laser["Power"]);
+            step.Updated += (s, e) => updates++;
+            step.Update(laser, true);
+            Assert.Equal(2, updates);
         }
 
         [Fact]

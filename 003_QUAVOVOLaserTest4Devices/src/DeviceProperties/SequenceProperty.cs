@@ -75,6 +75,10 @@ namespace QUAVOVO.LaserTest4.Devices.DeviceProperties
                 }
             }
             ((IUpdateableProperty) property).Update(device, forceUpdate);
+            if (Updated != null)
+            {
+                Updated(this, new EventArgs());
+            }
         }
 
         public event EventHandler<EventArgs> Updated;
