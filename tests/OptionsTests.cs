@@ -47,6 +47,8 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             view.SelectedNetworkPSUType = "MPC6000";
             view.SelectedNetworkFirmwareVersion = "MPC6000-A-1.0.0+";
             Assert.True(presenter.SaveOptions());
+            // An entry the file can't build a device from is passed over.
+            File.WriteAllText(configFile, File.ReadAllText(configFile).Replace("<devices>", "<devices><device><id>Old</id></device>"));
 
             // A restart builds a new device host from the file.
             DeviceHost restarted = (DeviceHost)Activator.CreateInstance(typeof(DeviceHost), true);

@@ -30,8 +30,14 @@ namespace QUAVOVO.LaserTest4.Devices
 
                 foreach (XmlNode node in deviceNodeList)
                 {
-                    IDevice device = CreateDevice(node);
-                    if (device != null) host.Register(device);
+                    // An entry that can't be built or registered is passed over, so the entries
+                    // after it still load.
+                    try
+                    {
+                        IDevice device = CreateDevice(node);
+                        if (device != null) host.Register(device);
+                    }
+                    catch { }
                 }
             }
             catch { }
