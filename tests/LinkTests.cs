@@ -44,6 +44,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 // The host ends the link: the client's side faults and lets its laser go.
                 host.DisconnectClient();
                 Assert.True(TestLaser.WaitFor(() => faulted && !laser.IsConnected && !host.IsConnected));
+                client.Disconnect();
             }
             finally
             {

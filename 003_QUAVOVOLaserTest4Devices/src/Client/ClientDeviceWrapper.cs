@@ -114,7 +114,7 @@ namespace QUAVOVO.LaserTest4.Devices.Client {
                 proxy.Unsubscribe();
                 proxy.InnerChannel.Close();
             }catch (Exception){
-                proxy.Abort();
+                if (proxy != null) { proxy.Abort(); }
             }finally{
                 proxy=null;
                 device.Disconnect();
