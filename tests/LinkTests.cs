@@ -2,6 +2,7 @@ using System;
 using QUAVOVO.LaserTest4.Devices;
 using QUAVOVO.LaserTest4.Devices.Client;
 using QUAVOVO.LaserTest4.Devices.Remote;
+using QUAVOVO.LaserTest4.Devices.Serial;
 using Xunit;
 
 namespace QUAVOVO.RemoteLaserControl.Tests
@@ -45,6 +46,12 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 host.DisconnectClient();
                 Assert.True(TestLaser.WaitFor(() => faulted && !laser.IsConnected && !host.IsConnected));
                 client.Disconnect();
+
+                // A local laser that can't be opened is an error, and leaves the host free.
+                SerialDevice absent = new SerialDevice(new DeviceConfiguration(), DeviceInfoFactory.GetDeviceInfoFromModelName("MPC6000"));
+                absent.Configuration.SetOption("PortName", "/dev/ttyNoLaser");
+                Assert.Throws<Exception>(() => new ClientDeviceWrapper(absent, "127.0.0.1:" + port).Connect());
+                Assert.True(TestLaser.WaitFor(() => !host.IsConnected));
             }
             finally
             {

@@ -91,8 +91,10 @@ namespace QUAVOVO.LaserTest4.Devices.Client {
                 }
             } catch (EndpointNotFoundException e) {
                 throw new Exception("Remote computer at " + address + " could not be found!", e);
-            } catch (Exception) {
-
+            } catch (Exception e) {
+                // The host must not keep a session whose laser could not be connected.
+                if (proxy != null) { proxy.Abort(); }
+                throw new Exception("Could not connect to the remote computer at " + address + "!", e);
             }
         }
 
