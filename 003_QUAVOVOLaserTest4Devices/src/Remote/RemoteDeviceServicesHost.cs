@@ -56,6 +56,9 @@ namespace QUAVOVO.LaserTest4.Devices.Remote
                 serviceHost.Close();
                 serviceHost = null;
             }
+            // The service's events are static: a stopped host stops listening to them.
+            RemoteDeviceServices.ClientConnected -= new EventHandler<ClientConnectedEventArgs>(DeviceServices_ClientConnected);
+            RemoteDeviceServices.ClientDisconnected -= new EventHandler<EventArgs>(DeviceServices_ClientDisconnected);
             serviceHostThread.Abort();
 
         }
