@@ -101,7 +101,7 @@ namespace QUAVOVO.LaserTest4.Devices.Remote
 
         public void DisconnectClient()
         {
-            service.DisconnectClient();
+            if (service != null) service.DisconnectClient();
         }
     }
 }
