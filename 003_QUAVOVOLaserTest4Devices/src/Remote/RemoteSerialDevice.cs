@@ -103,6 +103,10 @@ namespace QUAVOVO.LaserTest4.Devices.Remote
                     proxy.DisconnectDeviceById(Configuration.GetOption("RemoteDeviceId"));
                     proxy.InnerChannel.Close();
                 }
+                else
+                {
+                    proxy.Abort();
+                }
                 proxy.InnerChannel.Faulted -= InnerChannel_Faulted;
             }
             catch
