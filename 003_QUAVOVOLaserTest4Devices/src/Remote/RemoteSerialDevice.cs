@@ -84,11 +84,13 @@ namespace QUAVOVO.LaserTest4.Devices.Remote
             }
             catch (EndpointNotFoundException e)
             {
+                if (proxy != null) { proxy.Abort(); }
                 proxy = null;
                 throw new Exception("Could not find the device at the remote address.", e);
             }
             catch (Exception e)
             {
+                if (proxy != null) { proxy.Abort(); }
                 proxy = null;
                 throw new Exception("Could not connect to remote device.", e);
             }
