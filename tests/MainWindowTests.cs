@@ -6,6 +6,7 @@ using QUAVOVO.LaserTest4.Devices;
 using QUAVOVO.LaserTest4.Devices.Remote;
 using QUAVOVO.LaserTest4.Services;
 using QUAVOVO.RemoteLaserControl.Presentation;
+using QUAVOVO.RemoteLaserControl.Presentation.UserControls;
 using QUAVOVO.RemoteLaserControl.Windows.UI;
 using Xunit;
 
@@ -168,6 +169,28 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             Assert.Equal("300", laser.Laser.Saved["SETPOWER"]);
         }
 
+        [Fact]
+        public void ASliderShowsEachReadingOnceAfterRebindsAndNoneOnceClosed()
+        {
+            SliderView view = new SliderView { PropertyId = "LaserTemperature" };
+            PropertyValueSliderPresenter slider = new PropertyValueSliderPresenter(view);
+            // Options saved and the laser's information set again, while the laser is offline.
+            TestLaser.SaveConfiguration();
+            laser.Info = laser.Info;
+            laser.Info = laser.Info;
+            laser.Connect();
+            IUpdateableProperty temperature = (IUpdateableProperty)laser["LaserTemperature"];
+            temperature.Update(laser, true);
+            Assert.Equal(1, view.Values);
+
+            slider.Dispose();
+            laser.Disconnect();
+            TestLaser.SaveConfiguration();
+            laser.Connect();
+            temperature.Update(laser, true);
+            Assert.Equal(1, view.Values);
+        }
+
         /// <summary>
         /// J13 through the real window: its Disconnect button, answered Yes, drops the remote user
         /// and the laser without holding up the window.
@@ -236,6 +259,20 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             IAsyncResult result = window.BeginInvoke(work);
             Assert.True(result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(30)), "The window did not answer.");
             return (T)window.EndInvoke(result);
+        }
+
+        private class SliderView : IPropertyValueSlider
+        {
+            public int Values;
+            public bool Enabled { get; set; }
+            public object Value { get { return null; } set { Values++; } }
+            public bool AllowChangesToSetpoint { set { } }
+            public string PropertyId { get; set; }
+            public string SetpointPropertyId { get; set; }
+            public string ValueUnit { set { } }
+            public string ValueFormat { set { } }
+            public string ValueText { set { } }
+            public string PropertyName { get; set; }
         }
 
         private class MainView : IFormMain

@@ -15,10 +15,16 @@ namespace QUAVOVO.RemoteLaserControl.Presentation.UserControls
         protected IDevice Device
         {
             get { return device; }
-            // Every assignment adds another set of handlers to the device. Initialise assigns this
-            // on each call, so repeated calls stack up subscriptions on the same device.
+            // Initialise assigns this on each call: the previous device's handlers are taken off
+            // first, so the bound device has one set of handlers.
             private set
             {
+                if (device != null)
+                {
+                    device.Connected -= device_Connected;
+                    device.Disconnected -= device_Disconnected;
+                    device.DeviceInfoChanged -= device_DeviceInfoChanged;
+                }
                 device = value;
                 device.Connected += new EventHandler<DeviceConnectionEventArgs>(device_Connected);
                 device.Disconnected += new EventHandler(device_Disconnected);
@@ -46,7 +52,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation.UserControls
             {
                 Initialise();
             }
-            if (device != null && !device.IsConnected)
+            else if (!device.IsConnected)
             {
                 Initialise();
             }
@@ -93,6 +99,10 @@ namespace QUAVOVO.RemoteLaserControl.Presentation.UserControls
             try
             {
                 Device = DeviceHost.Instance.GetDeviceById(ConfigurationService.GetConfigurationOptionById("DefaultDevice"));
+                if (property != null)
+                {
+                    ((IUpdateableProperty)property).Updated -= PropertyControlPresenterBase_Updated;
+                }
                 property = Device.Info.Properties[view.PropertyId];
                 setpointProperty = device.Info.Properties[view.SetpointPropertyId];
                 if (property != null)
@@ -116,15 +126,20 @@ namespace QUAVOVO.RemoteLaserControl.Presentation.UserControls
         }
 
         /// <summary>
-        /// Only the Connected and Disconnected handlers are removed. The DeviceInfoChanged and
-        /// configuration subscriptions remain in place.
+        /// Takes off every handler this presenter added, so the closed view is no longer updated.
         /// </summary>
         public void Dispose()
         {
+            ConfigurationService.Updated -= ConfigurationService_Updated;
             if (device != null)
             {
                 device.Connected -= new EventHandler<DeviceConnectionEventArgs>(device_Connected);
                 device.Disconnected -= new EventHandler(device_Disconnected);
+                device.DeviceInfoChanged -= device_DeviceInfoChanged;
+            }
+            if (property != null)
+            {
+                ((IUpdateableProperty)property).Updated -= PropertyControlPresenterBase_Updated;
             }
             device = null;
         }
