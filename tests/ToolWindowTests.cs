@@ -38,6 +38,11 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 presenter.SendCommand("SERIAL?");
                 laser.Poll();
                 Assert.Equal(new[] { "SN0001" }, view.Responses);
+                // Options saved again rebind the terminal; an answer is still shown once.
+                TestLaser.SaveConfiguration();
+                presenter.SendCommand("SERIAL?");
+                laser.Poll();
+                Assert.Equal(2, view.Responses.Count);
 
                 presenter.SendCommand(".PowerSetpoint");
                 Assert.Equal("150mW", view.Responses.Last());
@@ -45,6 +50,10 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 laser.Disconnect();
                 Assert.False(view.Connected);
             }
+            // Once closed, the terminal follows neither the laser nor the options.
+            laser.Connect();
+            TestLaser.SaveConfiguration();
+            Assert.False(view.Connected);
         }
 
         [Fact]

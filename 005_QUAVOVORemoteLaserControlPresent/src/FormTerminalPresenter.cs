@@ -25,12 +25,13 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
 
         private void Initialise()
         {
-            // Unsubscribes from the previous device before rebinding, so events are not handled
-            // twice after a configuration update.
+            // Unsubscribes from the previous device and its command before rebinding, so events
+            // are not handled twice after a configuration update.
             if (device != null)
             {
                 this.device.Connected -= device_Connected;
                 this.device.Disconnected -= device_Disconnected;
+                this.userCommand.Updated -= userCommand_Updated;
             }
 
             this.device = (IStringCommandDevice)DeviceHost.Instance.GetDeviceById(
@@ -40,8 +41,6 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             this.device.Disconnected += new EventHandler(device_Disconnected);
             
             this.userCommand = (IUserDeviceCommand)this.device["UserCommand"];
-            // The old userCommand's handler is not removed on rebinding, so a previous command
-            // object may still update the view.
             this.userCommand.Updated += new EventHandler<EventArgs>(userCommand_Updated);
             view.ConnectionState = this.device.IsConnected;
         }
@@ -107,6 +106,9 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
 
         public void Dispose()
         {
+            ConfigurationService.Updated -= ConfigurationService_Updated;
+            this.device.Connected -= device_Connected;
+            this.device.Disconnected -= device_Disconnected;
             this.userCommand.Updated -= userCommand_Updated;
         }
     }
