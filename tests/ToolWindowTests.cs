@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -126,6 +127,9 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 string[] cells = row.Split(',');
                 Assert.Equal(header.Length, cells.Length);
                 Assert.Equal("321", cells[Array.IndexOf(header, "powersetpoint")]);
+                // A 24-hour clock: afternoon rows don't read as morning ones.
+                DateTime time = DateTime.ParseExact(cells[0], "dd-MM-yyyy HH:mm:ss.fff", CultureInfo.InvariantCulture);
+                Assert.True(Math.Abs((DateTime.Now - time).TotalMinutes) < 5, row);
             }
         }
 

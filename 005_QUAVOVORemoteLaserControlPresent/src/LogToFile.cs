@@ -58,17 +58,22 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
 
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            LogObjetToFile();
+            // Ticks run on pool threads: one that fires while the previous one still writes waits
+            // for it, so the file is never opened twice at once.
+            lock (timer)
+            {
+                LogObjetToFile();
+            }
         }
 
         public void LogObjetToFile()
         {
-            // Logging is stopped and reported, but execution goes on to the write below, so one
-            // more row is still attempted for this call.
+            // Logging is stopped and reported, and no row is written for this call.
             if (!device.IsConnected)
             {
                 StopLogging();
                 OnLogToFileErrorEvent(new LogToFileErrorArgs("Device Not Connected. Please Connect to the device before logging"));
+                return;
             }
 
 
@@ -79,9 +84,9 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             try
             {
                 // Each row is the timestamp followed by one comma-separated value per entry of
-                // logPropertiesList, in list order. The format uses a 12-hour clock with no AM/PM
-                // marker, so 01:00 and 13:00 both print as "01".
-                string textToLog = DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss.fff");
+                // logPropertiesList, in list order. The format uses a 24-hour clock, so 01:00 and
+                // 13:00 print as "01" and "13".
+                string textToLog = DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss.fff");
                 foreach (string propertyName in logPropertiesList)
                 {
                     // A property the device does not expose still gets a column, written as 0, so
