@@ -325,12 +325,22 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
                             return false;
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                    } 
+                        this.view.Status = "Autodetect Failure";
+                        view.ShowError("Autodetect Fail.", ex.Message);
+                        return false;
+                    }
                 }
                 else
                 {
+                    // Port detection found no device, so there is no port to store.
+                    if (this.view.SelectedPort == "AUTO")
+                    {
+                        this.view.Status = "Autodetect Failure";
+                        view.ShowError("Autodetect Fail.", "No device was found on any Comm port. Check the connection or choose the port and try again!");
+                        return false;
+                    }
                     // Drops the one-character "+" suffix added when the firmware list was built.
                     // For example, "1.2+" becomes "1.2".
                     string firmware = view.SelectedSerialFirmware.Remove(view.SelectedSerialFirmware.Length - 1);
