@@ -161,9 +161,8 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
 
         public void CreateNewLogFile()
         {
-            // "hh" is the 12-hour clock with no AM/PM marker, so morning and evening starts at the
-            // same time produce the same file name, and the file is recreated.
-            string activeDateTime = DateTime.Now.ToString("yyyyMMdd hhmmss");
+            // "HH" is the 24-hour clock, so morning and evening starts get different file names.
+            string activeDateTime = DateTime.Now.ToString("yyyyMMdd HHmmss");
             this.activeLogFilePath = Path.Combine(this.logPath,
                 "remotelog" + activeDateTime +".log");
 
@@ -202,7 +201,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             {
                 using (StreamWriter fs = File.AppendText(this.activeLogFilePath))
                 {
-                    fs.WriteLine(DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss") + ","
+                    fs.WriteLine(DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + ","
                         + text);
                 }
             }
