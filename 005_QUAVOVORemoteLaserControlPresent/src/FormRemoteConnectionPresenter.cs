@@ -108,6 +108,9 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         /// </summary>
         private void AttemptReconnection()
         {
+            // A timer left from an earlier fault is released, so one loop runs at a time.
+            if (this.reconnectionTimer != null)
+                this.reconnectionTimer.Dispose();
             this.reconnectionTimer = new System.Timers.Timer(1000);
             this.reconnectionTimer.Elapsed += new ElapsedEventHandler(reconnectionTimer_Elapsed);
             this.reconnectionTimer.AutoReset = false;
@@ -158,13 +161,19 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             // It resets the attempt count and releases the timer.
             this.reconnectionAttempt = 0;
             this.reconnectionTimer.Elapsed -= this.reconnectionTimer_Elapsed;
+            this.reconnectionTimer.Dispose();
             this.reconnectionTimer = null;
         }
 
         public void Dispose()
         {
+            // Taking the handler off ends the loop even if a running tick restarts the timer.
             if (this.reconnectionTimer != null)
+            {
                 this.reconnectionTimer.Stop();
+                this.reconnectionTimer.Elapsed -= this.reconnectionTimer_Elapsed;
+                this.reconnectionTimer.Dispose();
+            }
 
             this.Disconnect();
             this.wrappedDevice = null;
