@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using QUAVOVO.LaserTest4.Controls;
 using QUAVOVO.LaserTest4.Data;
@@ -142,6 +144,28 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 Assert.True(AnyPixel(bmp, new Rectangle(95, 250, 10, 10), orange), "filled part");
                 Assert.False(AnyPixel(bmp, new Rectangle(95, 60, 10, 10), orange), "empty part");
             }
+        }
+
+        private static void Mouse(Control c, string handler, int y, int delta = 0) =>
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 100, y, delta) });
+
+        [Fact]
+        public void SliderSetsItsSetpointByDragOnceOnRelease()
+        {
+            var slider = new LQSlider { Size = new Size(200, 320), AllowChangesToSetpoint = true, Value = 0f };
+            using (var bmp = new Bitmap(200, 320))
+            using (var g = Graphics.FromImage(bmp))
+                slider.Draw(g);
+            var sent = new List<float>();
+            slider.NewValueSet += (s, e) => sent.Add(e.NewValue);
+
+            // 3 px per unit from y 10 (100) down: press at 20, drag through 30 to 40, release there.
+            Mouse(slider, "OnMouseDown", 250);
+            Mouse(slider, "OnMouseMove", 220);
+            Mouse(slider, "OnMouseMove", 190);
+            Mouse(slider, "OnMouseUp", 190);
+            Assert.Equal(new[] { 40f }, sent);
         }
 
         [Fact]

@@ -31,6 +31,7 @@ namespace QUAVOVO.LaserTest4.Controls
         private bool allowChangesToSetpoint=false;
         private bool useColourProfile=false;
         private bool isActiveControl = false;
+        private bool raiseNewValueSet = true; //! False while a drag moves the setpoint, so NewValueSet is not raised.
         
         public bool IsActiveControl
         {
@@ -38,6 +39,11 @@ namespace QUAVOVO.LaserTest4.Controls
             set { isActiveControl = value; }
         }
 	
+        internal bool RaiseNewValueSet
+        {
+            set { raiseNewValueSet = value; }
+        }
+
 	internal bool HasNewValueBeenReached
         {
             get
@@ -206,7 +212,7 @@ namespace QUAVOVO.LaserTest4.Controls
 
                     Invalidate();
 
-                    if (NewValueSet != null)
+                    if (NewValueSet != null && raiseNewValueSet)
                     {
                         NewValueSet(this, new NewSetpointEventArgs(setValue));
                     }

@@ -160,20 +160,21 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
         {
             if (e.Button == MouseButtons.Left)
             {
-                // The intermediate values are applied as the pointer moves so the requested
-                // setpoint follows the drag.
+                // The intermediate values are applied as the pointer moves so the setpoint marker
+                // follows the drag; NewValueSet is raised only on release.
                 if (isNewValueBeingSet)
                     setNewValue((parentSlide.MaxValue - (e.Y - outline.Y) / parentSlide.YScale), false);
             }
         }
 
         /// <summary>
-        /// raiseEvent is accepted but not read here; every call only assigns SetValue on the parent
-        /// slider.
+        /// Assigns SetValue on the parent slider; NewValueSet is raised only when raiseEvent is true.
         /// </summary>
         private void setNewValue(float newValue, bool raiseEvent)
         {
+            parentSlide.RaiseNewValueSet = raiseEvent;
             this.parentSlide.SetValue = newValue;
+            parentSlide.RaiseNewValueSet = true;
         }
 
         //!<summary>
