@@ -151,7 +151,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 100, y, delta) });
 
         [Fact]
-        public void SliderSetsItsSetpointByDragOnceOnRelease()
+        public void SliderSetsItsSetpointByDragOnceOnReleaseAndStepsItByWheel()
         {
             var slider = new LQSlider { Size = new Size(200, 320), AllowChangesToSetpoint = true, Value = 0f };
             using (var bmp = new Bitmap(200, 320))
@@ -166,6 +166,11 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             Mouse(slider, "OnMouseMove", 190);
             Mouse(slider, "OnMouseUp", 190);
             Assert.Equal(new[] { 40f }, sent);
+
+            // Each wheel notch steps the setpoint by one, not the actual value (0).
+            Mouse(slider, "OnMouseWheel", 190, 120);
+            Mouse(slider, "OnMouseWheel", 190, 120);
+            Assert.Equal(42f, slider.SetValue);
         }
 
         [Fact]

@@ -106,7 +106,7 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
             // unit; integer division drops partial deltas, so a delta of 60 from a fine-grained
             // wheel moves nothing.
             if (outline.Contains(e.X, e.Y))
-                setNewValue(parentSlide.Value + e.Delta/120 , true);
+                setNewValue(parentSlide.SetValue + e.Delta/120 , true);
         }
 
         //!<summary>
