@@ -121,6 +121,16 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 Assert.True(AnyPixel(bmp, new Rectangle(gridX - 1, y27500, 3, 1), grey), "vertical grid line");
                 Assert.True(AnyPixel(bmp, new Rectangle(x55, gridY - 1, 1, 3), grey), "horizontal grid line");
             }
+
+            // Print lays the scope out for the bounds it is given, here smaller than the control.
+            using (var bmp = new Bitmap(250, 200))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Background);
+                scope.Print(g, new Rectangle(0, 0, 250, 200));
+                int x = (int)Math.Round(scope.XAxis.AxisToScreenCoord(55f));
+                Assert.True(AnyPixel(bmp, new Rectangle(x, (int)scope.XAxis.Top - 1, 1, 3), Dark), "printed x axis line");
+            }
         }
 
         [Fact]

@@ -200,9 +200,15 @@ namespace QUAVOVO.LaserTest4.Controls
             Bitmap img = new Bitmap(bounds.Width, bounds.Height);
             Graphics ig = Graphics.FromImage(img);
 
+            // Update lays the elements out for the control's own size, so it runs first and the
+            // components are drawn here with the layout for the bounds.
+            Update();
             positionGraphElements(new RectangleF(0f, 0f, (float)bounds.Width, (float)bounds.Height));
 
-            Draw(ig);
+            foreach (GraphComponent c in components)
+            {
+                c.Draw(ig);
+            }
 
             g.DrawImage(img, new Rectangle(0, 0, bounds.Width, bounds.Height));
         }
