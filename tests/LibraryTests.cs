@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using QUAVOVO.LaserTest4.Controls;
+using QUAVOVO.LaserTest4.Controls.DataScope;
 using QUAVOVO.LaserTest4.Data;
 using Xunit;
 
@@ -131,6 +132,10 @@ namespace QUAVOVO.RemoteLaserControl.Tests
                 int x = (int)Math.Round(scope.XAxis.AxisToScreenCoord(55f));
                 Assert.True(AnyPixel(bmp, new Rectangle(x, (int)scope.XAxis.Top - 1, 1, 3), Dark), "printed x axis line");
             }
+
+            // A screen coordinate converts back to the axis value, here on a range from 20.
+            var axis = new XAxis(20f, 120f, 10f, "X", AxisAlignment.Bottom) { Right = 200f };
+            Assert.Equal(70f, axis.ScreenToAxisCoord(axis.AxisToScreenCoord(70f)));
         }
 
         [Fact]

@@ -192,9 +192,8 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope
 
         public virtual float ScreenToAxisCoord(float value)
         {
-            // Does not add Min back, so this is not the inverse of AxisToScreenCoord unless Min is
-            // zero.
-            return value * scalingFactor;
+            // Adds Min back, as the inverse of AxisToScreenCoord.
+            return value * scalingFactor + Min;
         }
 
         public override string ToString()
