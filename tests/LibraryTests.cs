@@ -136,6 +136,12 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             // A screen coordinate converts back to the axis value, here on a range from 20.
             var axis = new XAxis(20f, 120f, 10f, "X", AxisAlignment.Bottom) { Right = 200f };
             Assert.Equal(70f, axis.ScreenToAxisCoord(axis.AxisToScreenCoord(70f)));
+
+            // A label turned by 135 degrees needs as much room as one turned by 45.
+            var label45 = new AngledLabel("Power (mW)", 0.25f * (float)Math.PI);
+            var label135 = new AngledLabel("Power (mW)", 0.75f * (float)Math.PI);
+            Assert.Equal(label45.Width, label135.Width, 1);
+            Assert.Equal(label45.Height, label135.Height, 1);
         }
 
         [Fact]

@@ -52,12 +52,12 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope
             get
             {
                 // Width and height are the bounding box of the rotated text plus padding, measured
-                // again on each read.
+                // again on each read; the sine and cosine are taken unsigned so no term cancels.
                 SizeF textSize = TextRenderer.MeasureText(text, font);
                 return Math.Abs((float)(
                     (padding.Left) +
-                    (Math.Sin(angle) * textSize.Height) +
-                    (Math.Cos(angle) * textSize.Width) +
+                    (Math.Abs(Math.Sin(angle)) * textSize.Height) +
+                    (Math.Abs(Math.Cos(angle)) * textSize.Width) +
                     padding.Right));
             }
             set
@@ -73,8 +73,8 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope
                 SizeF textSize = TextRenderer.MeasureText(text, font);
                 return Math.Abs((float)(
                     (padding.Top) + 
-                    (Math.Sin(angle) * textSize.Width) +
-                    (Math.Cos(angle) * textSize.Height) +
+                    (Math.Abs(Math.Sin(angle)) * textSize.Width) +
+                    (Math.Abs(Math.Cos(angle)) * textSize.Height) +
                     padding.Bottom));
             }
             set
