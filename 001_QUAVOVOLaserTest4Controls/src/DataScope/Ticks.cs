@@ -141,9 +141,9 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope {
                 // An interval of zero or less never reaches Max, so the loop would not end.
                 value += tickInterval;
             }
-            // The downward pass starts at zero again, so zero is added a second time when it lies
-            // strictly inside the range.
-            value = 0;
+            // The downward pass starts one interval below zero, since the upward pass has already
+            // added zero when it lies inside the range.
+            value = -tickInterval;
             while (value > axis.Min) {
                 if (value >= axis.Min) {
                     ticks.Add(new Tick(value, axis, tickLength, tickThickness, tickColour));
