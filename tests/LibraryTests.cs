@@ -137,6 +137,11 @@ namespace QUAVOVO.RemoteLaserControl.Tests
             var axis = new XAxis(20f, 120f, 10f, "X", AxisAlignment.Bottom) { Right = 200f };
             Assert.Equal(70f, axis.ScreenToAxisCoord(axis.AxisToScreenCoord(70f)));
 
+            // An axis wholly below zero gets ticks only inside its range.
+            var below = new YAxis(-100f, -50f, 10f, "Y", AxisAlignment.Left);
+            below.Update();
+            Assert.All(below.Ticks.Cast<Tick>(), t => Assert.InRange(t.Value, -100f, -50f));
+
             // A label turned by 135 degrees needs as much room as one turned by 45.
             var label45 = new AngledLabel("Power (mW)", 0.25f * (float)Math.PI);
             var label135 = new AngledLabel("Power (mW)", 0.75f * (float)Math.PI);

@@ -142,10 +142,11 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope {
                 value += tickInterval;
             }
             // The downward pass starts one interval below zero, since the upward pass has already
-            // added zero when it lies inside the range.
+            // added zero when it lies inside the range. Values at or above Max are skipped, as
+            // Max has its end tick and a range below zero starts further down.
             value = -tickInterval;
             while (value > axis.Min) {
-                if (value >= axis.Min) {
+                if (value < axis.Max) {
                     ticks.Add(new Tick(value, axis, tickLength, tickThickness, tickColour));
                 }
                 value -= tickInterval;
