@@ -22,9 +22,9 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope
                 // gives about 0.717.
                 float reducedAngle = Math.Abs(value); //! Always positive
                 
-                if (value > twoPI)
+                if (reducedAngle > twoPI)
                 {
-                    reducedAngle = value % twoPI;
+                    reducedAngle = reducedAngle % twoPI;
                 }
 
                 angle = reducedAngle;

@@ -13,9 +13,10 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope
         public GraphTitle(float width, float height, PointF position, string text, bool isVisible)
         {
             this.Text = text;
+            // The font is set first, so the padding that Width sets is measured with it.
+            this.Font = new Font(new FontFamily("Arial"), 22);
             this.Width = width;
             this.IsVisible = isVisible;
-            this.Font = new Font(new FontFamily("Arial"), 22);
             // Extra space above and below the title text.
             this.padding.Top = 5;
             this.padding.Bottom = 10;

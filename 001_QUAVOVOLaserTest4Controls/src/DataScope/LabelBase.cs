@@ -47,7 +47,10 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope {
             }
             set {
                 if (value <= TextRenderer.MeasureText(text, font).Width) {
+                    // As with Height, the padding drops to zero and the text is never clipped.
                     base.Width = TextRenderer.MeasureText(text, font).Width;
+                    padding.Left = 0;
+                    padding.Right = 0;
                 }
                 else if (value <= Width) {
                     var excessWidth = Width - value;
