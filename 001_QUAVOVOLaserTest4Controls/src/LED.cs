@@ -13,9 +13,8 @@ namespace QUAVOVO.LaserTest4.Controls
         public bool Value
         {
             get { return value; }
-            // Setting this does not invalidate the control, so the lamp only changes on its next
-            // repaint.
-            set { this.value = value; }
+            // Setting this invalidates the control, so the lamp shows the new state at once.
+            set { this.value = value; Invalidate(); }
         }
 
         private Color colour = ColourProfile.LQGreen;

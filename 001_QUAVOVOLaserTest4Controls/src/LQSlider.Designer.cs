@@ -48,7 +48,7 @@ namespace QUAVOVO.LaserTest4.Controls
         {
             get
             {
-                var deadBand = setValue* 0.01f;
+                var deadBand = Math.Abs(setValue* 0.01f);
 
                 return (value >= setValue - deadBand && value <= setValue + deadBand);
             }
