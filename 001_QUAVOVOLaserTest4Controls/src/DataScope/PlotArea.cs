@@ -63,7 +63,8 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope
         public override void Draw(Graphics g)
         {
             // The background is filled before the grid so the grid lines stay visible.
-            g.FillRectangle(new SolidBrush(backColour), Left, Top, Width, Height);
+            using (SolidBrush brush = new SolidBrush(backColour))
+                g.FillRectangle(brush, Left, Top, Width, Height);
             grid.Draw(g);
         }
 
@@ -84,6 +85,7 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope
                                 yAxis.AxisToScreenCoord(y2));
 
             g.SmoothingMode = SmoothingMode.None;
+            linePen.Dispose();
         }
 
         public void DrawLine(Graphics g, PointF startPoint, PointF endPoint, float thickness, Color colour)
@@ -105,6 +107,7 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope
                                     3, 3);
 
             g.SmoothingMode = SmoothingMode.None;
+            brush.Dispose();
         }
 
         public void DrawPoint(Graphics g, PointF position, Color colour)

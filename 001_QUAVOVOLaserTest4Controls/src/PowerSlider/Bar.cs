@@ -217,18 +217,26 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
             outline.Width = Width;
             outline.Height = Height;
 
-            g.DrawRectangle(new Pen(outlineColour, outlineThickness), outline.X, outline.Y, outline.Width, outline.Height);
-            g.DrawLine(new Pen(shadow, 3f), outline.X + 2, outline.Y + 3, outline.X + 2, outline.Y + outline.Height);
-            g.DrawLine(new Pen(shadow, 2f), outline.X + 1, outline.Y + 2, outline.X + outline.Width, outline.Y + 2);
+            using (Pen pen = new Pen(outlineColour, outlineThickness))
+                g.DrawRectangle(pen, outline.X, outline.Y, outline.Width, outline.Height);
+            using (Pen pen = new Pen(shadow, 3f))
+                g.DrawLine(pen, outline.X + 2, outline.Y + 3, outline.X + 2, outline.Y + outline.Height);
+            using (Pen pen = new Pen(shadow, 2f))
+                g.DrawLine(pen, outline.X + 1, outline.Y + 2, outline.X + outline.Width, outline.Y + 2);
 
             // Halving the alpha of the shadow colour gives a fainter second shadow: 75 becomes 37.
-            g.DrawLine(new Pen(Color.FromArgb(shadow.A / 2, shadow), 2f), outline.X + 5, outline.Y + 4, outline.X + 5, outline.Y + outline.Height);
-            g.DrawLine(new Pen(Color.FromArgb(shadow.A / 2, shadow), 1f), outline.X + 4, outline.Y + 3, outline.X + outline.Width, outline.Y + 3);
+            using (Pen pen = new Pen(Color.FromArgb(shadow.A / 2, shadow), 2f))
+                g.DrawLine(pen, outline.X + 5, outline.Y + 4, outline.X + 5, outline.Y + outline.Height);
+            using (Pen pen = new Pen(Color.FromArgb(shadow.A / 2, shadow), 1f))
+                g.DrawLine(pen, outline.X + 4, outline.Y + 3, outline.X + outline.Width, outline.Y + 3);
 
-            g.DrawRectangle(new Pen(shadow, 1f), outline.X + 1, outline.Y + 1, outline.Width - 2, outline.Height - 2);
-            g.DrawRectangle(new Pen(Color.FromArgb(shadow.A / 2, shadow)), outline.X + 2, outline.Y + 2, outline.Width - 4, outline.Height - 4);
+            using (Pen pen = new Pen(shadow, 1f))
+                g.DrawRectangle(pen, outline.X + 1, outline.Y + 1, outline.Width - 2, outline.Height - 2);
+            using (Pen pen = new Pen(Color.FromArgb(shadow.A / 2, shadow)))
+                g.DrawRectangle(pen, outline.X + 2, outline.Y + 2, outline.Width - 4, outline.Height - 4);
 
-            g.DrawLine(new Pen(Color.White, 1f), outline.X + outline.Width + 1, outline.Y, outline.X + outline.Width + 1, outline.Y + Height);
+            using (Pen pen = new Pen(Color.White, 1f))
+                g.DrawLine(pen, outline.X + outline.Width + 1, outline.Y, outline.X + outline.Width + 1, outline.Y + Height);
         }
 
         //!<summary>
@@ -252,7 +260,8 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
             valueBar.Y = Top;
 
             //Draw the background shadow (easier to draw this first as the the overlayed rectangle).
-            g.FillRectangle(new SolidBrush(background), valueBar);
+            using (SolidBrush brush = new SolidBrush(background))
+                g.FillRectangle(brush, valueBar);
             
 
             //Redefine the bounding rectangle:
@@ -273,11 +282,13 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
             valueBar.Y = Top + Height - valueBar.Height;
 
             //Draw the actual power bar.
-            g.FillRectangle(new SolidBrush(bar), valueBar);
+            using (SolidBrush brush = new SolidBrush(bar))
+                g.FillRectangle(brush, valueBar);
             
 
             //Fill in a filler pattern on top for effect.
-            g.FillRectangle(new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.DiagonalCross, Color.FromArgb(30, Color.Black), Color.FromArgb(0, Color.Black)), valueBar);
+            using (System.Drawing.Drawing2D.HatchBrush brush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.DiagonalCross, Color.FromArgb(30, Color.Black), Color.FromArgb(0, Color.Black)))
+                g.FillRectangle(brush, valueBar);
         }
 
         private void drawSetpoint(Graphics g, float yScale, Color colour, float value)
@@ -313,15 +324,21 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
             }
 
             //Draw the set point line.
-            g.DrawLine(new Pen(new SolidBrush(colour), thickness), x, y, x + length, y);
-            g.DrawLine(new Pen(new SolidBrush(Color.FromArgb(150, Color.White)), 1), x, y - 2, x + length, y - 2);
+            using (Pen pen = new Pen(colour, thickness))
+                g.DrawLine(pen, x, y, x + length, y);
+            using (Pen pen = new Pen(Color.FromArgb(150, Color.White), 1))
+                g.DrawLine(pen, x, y - 2, x + length, y - 2);
 
-            g.DrawLine(new Pen(new SolidBrush(Color.FromArgb(75, Color.Black)), 1), Left, y + 3, Left + Width, y + 3);
-            g.DrawLine(new Pen(new SolidBrush(Color.FromArgb(30, Color.Black)), 1), Left, y + 4, Left + Width, y + 4);
-            g.DrawLine(new Pen(new SolidBrush(Color.FromArgb(10, Color.Black)), 1), Left, y + 5, Left + Width, y + 5);
+            using (Pen pen = new Pen(Color.FromArgb(75, Color.Black), 1))
+                g.DrawLine(pen, Left, y + 3, Left + Width, y + 3);
+            using (Pen pen = new Pen(Color.FromArgb(30, Color.Black), 1))
+                g.DrawLine(pen, Left, y + 4, Left + Width, y + 4);
+            using (Pen pen = new Pen(Color.FromArgb(10, Color.Black), 1))
+                g.DrawLine(pen, Left, y + 5, Left + Width, y + 5);
 
             // The label is centred vertically on the marker line and placed just right of it.
-            g.DrawString(text, setpointLabelFont, new SolidBrush(colour), x + length + 2, y - textSize.Height / 2);
+            using (SolidBrush brush = new SolidBrush(colour))
+                g.DrawString(text, setpointLabelFont, brush, x + length + 2, y - textSize.Height / 2);
         }
 
     }
