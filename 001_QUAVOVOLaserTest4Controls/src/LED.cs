@@ -97,9 +97,13 @@ namespace QUAVOVO.LaserTest4.Controls
             
             graphics.FillPath(brush, gp);
 
-            graphics.DrawEllipse(new Pen(borderColor, 1f), r);
-            graphics.DrawEllipse(new Pen(Color.FromArgb(100, borderColor), 2f), new Rectangle(r.X + 1, r.Y + 1, r.Width - 2, r.Height - 2));
+            using (Pen pen = new Pen(borderColor, 1f))
+                graphics.DrawEllipse(pen, r);
+            using (Pen pen = new Pen(Color.FromArgb(100, borderColor), 2f))
+                graphics.DrawEllipse(pen, new Rectangle(r.X + 1, r.Y + 1, r.Width - 2, r.Height - 2));
             graphics.SmoothingMode = SmoothingMode.Default;
+            brush.Dispose();
+            gp.Dispose();
             
             base.OnPaint(e);
         }

@@ -211,6 +211,8 @@ namespace QUAVOVO.LaserTest4.Controls
             }
 
             g.DrawImage(img, new Rectangle(0, 0, bounds.Width, bounds.Height));
+            ig.Dispose();
+            img.Dispose();
         }
     }
 }

@@ -93,7 +93,8 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope
                 // drawing is not rotated.
                 g.TranslateTransform(Left + Width / 2, Top + Height / 2);
                 g.RotateTransform(degressRotation);
-                g.DrawString(text, font, new SolidBrush(Color.Black), -g.MeasureString(text, font).Width / 2, -g.MeasureString(text, font).Height / 2);
+                using (SolidBrush brush = new SolidBrush(Color.Black))
+                    g.DrawString(text, font, brush, -g.MeasureString(text, font).Width / 2, -g.MeasureString(text, font).Height / 2);
                 g.ResetTransform();
             }
         }

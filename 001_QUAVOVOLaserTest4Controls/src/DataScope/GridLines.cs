@@ -34,6 +34,7 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope
                 PointF right = new PointF(panel.Right, left.Y);
                 g.DrawLine(pen, left, right);
             }
+            pen.Dispose();
         }
     }
 }

@@ -88,7 +88,8 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope {
                 // Text starts inside the padding, so a larger padding shifts it right and down
                 // from Left/Top.
                 var point = new PointF(Left + padding.Left, Top + padding.Top);
-                g.DrawString(text, font, new SolidBrush(Color.Black), point);
+                using (SolidBrush brush = new SolidBrush(Color.Black))
+                    g.DrawString(text, font, brush, point);
             }
         }
     }

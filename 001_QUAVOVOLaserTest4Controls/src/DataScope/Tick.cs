@@ -142,7 +142,8 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope {
             }
             // Labels are repositioned here on every draw, so their Position is only valid after
             // Draw.
-            g.DrawLine(new System.Drawing.Pen(colour, thickness), start, end);
+            using (Pen pen = new System.Drawing.Pen(colour, thickness))
+                g.DrawLine(pen, start, end);
 
 
             label.Draw(g);

@@ -13,13 +13,15 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope {
         public override void Draw(Graphics g) {
             if (IsVisible) {
                 if (alignment == AxisAlignment.Top) {
-                    g.DrawLine(new Pen(Colour, thickness), Left, Bottom, Right, Bottom);
+                    using (Pen pen = new Pen(Colour, thickness))
+                        g.DrawLine(pen, Left, Bottom, Right, Bottom);
                     // Name label is centred along the axis and placed beyond the line thickness
                     // and the tallest tick.
                     label.Position = new PointF(Left + (Width / 2) - (label.Width / 2), Bottom - Thickness - Ticks.Height - label.Height);
                 }
                 else if (alignment == AxisAlignment.Bottom) {
-                    g.DrawLine(new Pen(Colour, thickness), Left, Top, Right, Top);
+                    using (Pen pen = new Pen(Colour, thickness))
+                        g.DrawLine(pen, Left, Top, Right, Top);
                     label.Position = new PointF(Left + (Width / 2) - (label.Width / 2), Top + Thickness + Ticks.Height);
                 }
                 base.Draw(g);

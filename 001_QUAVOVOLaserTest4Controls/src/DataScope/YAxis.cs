@@ -21,13 +21,15 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope {
         public override void Draw(Graphics g) {
             if (IsVisible) {
                 if (alignment == AxisAlignment.Left) {
-                    g.DrawLine(new Pen(Colour, thickness), Right, Top, Right, Bottom);
+                    using (Pen pen = new Pen(Colour, thickness))
+                        g.DrawLine(pen, Right, Top, Right, Bottom);
                     // Name label sits outside the line thickness and widest tick, centred on the
                     // axis height.
                     label.Position = new PointF(Right - thickness - Ticks.Width - label.Width, Top + (Height / 2) - (label.Height / 2));
                 }
                 else if (alignment == AxisAlignment.Right) {
-                    g.DrawLine(new Pen(Colour, thickness), Left, Top, Left, Bottom);
+                    using (Pen pen = new Pen(Colour, thickness))
+                        g.DrawLine(pen, Left, Top, Left, Bottom);
                     label.Position = new PointF(Left + thickness + Ticks.Width, Top + (Height / 2) - (label.Height / 2));
                 }
                 base.Draw(g);

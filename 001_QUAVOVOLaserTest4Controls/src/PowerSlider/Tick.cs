@@ -42,10 +42,12 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
 
         public override void Draw(Graphics g, float yScale)
         {
-            g.DrawLine(new Pen(colour, thickness), Left, Top, Left + Width, Top);
+            using (Pen pen = new Pen(colour, thickness))
+                g.DrawLine(pen, Left, Top, Left + Width, Top);
             // A one-pixel white line under the tick, offset by its thickness, gives a highlight
             // edge.
-            g.DrawLine(new Pen(Color.FromArgb(255, 255, 255), 1), Left, Top + thickness, Left + Width, Top + thickness);
+            using (Pen pen = new Pen(Color.FromArgb(255, 255, 255), 1))
+                g.DrawLine(pen, Left, Top + thickness, Left + Width, Top + thickness);
 
             if (label != null)
             {

@@ -107,7 +107,8 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
 
         public override void Draw(Graphics g, float yScale)
         {
-            g.DrawString(text, labelFont, new SolidBrush(textColour), Left, Top);
+            using (SolidBrush brush = new SolidBrush(textColour))
+                g.DrawString(text, labelFont, brush, Left, Top);
         }
 
 

@@ -57,6 +57,8 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
             foreach (Tick t in tickCollection)
             {
 
+                // The replaced font is disposed, as each move makes a new one.
+                Font oldFont = t.Label != null ? t.Label.LabelFont : null;
                 if (t.Contains(x, y))
                 {
                     // Contains is true only when a label exists, so the label is not null here.
@@ -67,6 +69,8 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
                     if (t.Label != null)
                         t.Label.LabelFont = new Font(t.Label.LabelFont, FontStyle.Regular);
                 }
+                if (oldFont != null)
+                    oldFont.Dispose();
             }
 
             parentSlide.Invalidate();
