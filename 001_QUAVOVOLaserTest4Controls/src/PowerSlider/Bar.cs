@@ -24,6 +24,9 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
         //!After this value is true, then succeeding mouse up or move outside of the boundary will finish the set value
         //!operation.
         private bool isNewValueBeingSet = false;
+        //!The setpoint the drag has reached; its marker is drawn there while the drag lasts, since the
+        //!owner may write SetValue from the device before the release raises the new setpoint.
+        private float draggedValue;
 
 
         //!<summary>
@@ -148,6 +151,7 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
             if (outline.Contains(e.X, e.Y) && e.Button == MouseButtons.Left)
             {
                 isNewValueBeingSet = true;
+                draggedValue = parentSlide.SetValue;
             }
         }
 
@@ -175,6 +179,7 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
             parentSlide.RaiseNewValueSet = raiseEvent;
             this.parentSlide.SetValue = newValue;
             parentSlide.RaiseNewValueSet = true;
+            draggedValue = parentSlide.SetValue;
         }
 
         //!<summary>
@@ -193,7 +198,7 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
                 drawSetpoint(g, yScale, valueColour, parentSlide.Value);
                 //! Only draw the set value when allowed to adjust the setpoint.
                 if ((isNewValueBeingSet || !(parentSlide.HasNewValueBeenReached)) && parentSlide.AllowChangesToSetpoint && parentSlide.IsActiveControl)
-                    drawSetpoint(g, yScale, Color.FromArgb(100, 100, 100), parentSlide.SetValue);
+                    drawSetpoint(g, yScale, Color.FromArgb(100, 100, 100), isNewValueBeingSet ? draggedValue : parentSlide.SetValue);
             }
             else
             {
