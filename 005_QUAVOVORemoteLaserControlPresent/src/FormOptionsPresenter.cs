@@ -450,6 +450,10 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             for (int i = 0; i < baudRates.Length; i++)
             {
                 SerialDevice device = new SerialDevice(portName, baudRates[i]);
+                // The probe only sends its own commands. A polling thread would have nothing to
+                // send and would spin; under Mono the collections it causes keep restarting the
+                // read's wait, so a port with nothing attached never timed out.
+                device.AutoUpdate = false;
 
                 try
                 {
