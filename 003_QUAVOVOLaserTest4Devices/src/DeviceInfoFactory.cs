@@ -310,10 +310,10 @@ namespace QUAVOVO.LaserTest4.Devices
         /// <returns>A device info object that matches the given firmware revision.</returns>
         public static DeviceInfo GetDeviceInfoFromFirmwareVersion(string firmwareVersion, bool exactMatch)
         {
-            DeviceInfo exact = DeviceInfoFactory.GetDeviceInfoFromFirmwareVersion(firmwareVersion);
-            // The lookup above also takes a lower code version; an exact match must have the same firmware.
-            if (exactMatch && exact != null && exact.FirmwareVersion != firmwareVersion)
-                exact = DeviceInfoFactory.GetAllDeviceInfos().Values.FirstOrDefault(di => di.FirmwareVersion == firmwareVersion);
+            // An exact match must have the same firmware; the other lookup also takes a lower code version.
+            DeviceInfo exact = exactMatch
+                ? DeviceInfoFactory.GetAllDeviceInfos().Values.FirstOrDefault(di => di.FirmwareVersion == firmwareVersion)
+                : DeviceInfoFactory.GetDeviceInfoFromFirmwareVersion(firmwareVersion);
             if (exact == null)
             {
                 if (exactMatch) return exact;
