@@ -1,6 +1,6 @@
 // Stand-in for the MPC6000 laser power supply hardware, for running and testing the program on
 // machines without one. LaserStandIn holds the supply's state and answers one command line at a
-// time (the protocol of 003_QUAVOVOLaserTest4Devices/src/Definitions/MPC6000.xml); Program runs it
+// time (the protocol of QUAVOVO.LaserTest4.Devices/Definitions/MPC6000.xml); Program runs it
 // on stdin/stdout, which start-laser.sh links to a pseudo-terminal with socat. Tests can reference
 // this assembly and call Answer directly.
 using System;
