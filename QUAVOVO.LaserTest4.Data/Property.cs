@@ -90,9 +90,9 @@ namespace QUAVOVO.LaserTest4.Data
 
         public override string ToString()
         {
-            // Relies on PropertyId having an explicit conversion to string; this throws if Info is
+            // Relies on PropertyId converting implicitly to string; this throws if Info is
             // null.
-            return (string)info.Id;
+            return info.Id;
         } 
     }
 }

@@ -21,7 +21,7 @@ namespace QUAVOVO.LaserTest4.Data
             foreach (IProperty p in args)
             {
                 // Duplicate ids throw ArgumentException, as in AddProperty.
-                properties.Add((string)p.Info.Id, p);
+                properties.Add(p.Info.Id, p);
             }
         }
 
@@ -56,7 +56,7 @@ namespace QUAVOVO.LaserTest4.Data
         {
             // Keyed by the string form of the id; adding the same id twice throws
             // ArgumentException.
-            properties.Add((string)propertyToAdd.Info.Id, propertyToAdd);
+            properties.Add(propertyToAdd.Info.Id, propertyToAdd);
         }
 
 
@@ -67,7 +67,7 @@ namespace QUAVOVO.LaserTest4.Data
             foreach (IProperty p in properties.Values)
             {
                 sb.Append("{");
-                sb.Append((string)p.Info.Id);
+                sb.Append(p.Info.Id);
                 sb.Append(",");
                 sb.Append(p.GetValueAsString());
                 sb.Append("}");
