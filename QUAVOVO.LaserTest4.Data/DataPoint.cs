@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using QUAVOVO.LaserTest4.Data;
 
 namespace QUAVOVO.LaserTest4.Data
 {

@@ -53,10 +53,10 @@ namespace QUAVOVO.LaserTest4.Data
             r["timestamp"] = DateTime.Now;
             foreach (IProperty p in sampleToAdd)
             {
-                if (data.Columns[(string)p.Info.Id].AutoIncrement) continue;
+                if (data.Columns[p.Info.Id].AutoIncrement) continue;
                 // The value must be convertible to the type of the column created from the first
                 // property seen with this id; otherwise the assignment throws.
-                r[(string)p.Info.Id] = p.Value;
+                r[p.Info.Id] = p.Value;
             }
             data.Rows.Add(r);
         }
@@ -114,11 +114,11 @@ namespace QUAVOVO.LaserTest4.Data
 
             // The seed and step of 1 make sampleId match the 1-based position used by
             // GetSampleById as long as rows are only appended.
-            DataColumn samplIdColumn = new DataColumn("sampleid", typeof(int));
-            samplIdColumn.AutoIncrement = true;
-            samplIdColumn.AutoIncrementSeed = 1;
-            samplIdColumn.AutoIncrementStep = 1;
-            data.Columns.Add(samplIdColumn);
+            DataColumn sampleIdColumn = new DataColumn("sampleid", typeof(int));
+            sampleIdColumn.AutoIncrement = true;
+            sampleIdColumn.AutoIncrementSeed = 1;
+            sampleIdColumn.AutoIncrementStep = 1;
+            data.Columns.Add(sampleIdColumn);
 
             //Create the sampleId column 
             PropertyInfo<int> sampleIdPropertyInfo = new PropertyInfo<int>();
@@ -127,7 +127,7 @@ namespace QUAVOVO.LaserTest4.Data
             sampleIdPropertyInfo.Description = "The unique id of the sample";
             // Registers the built-in columns so that createSampleFromRow can find a prototype for
             // each column.
-            this.columnPropertyInfos.Add((string)sampleIdPropertyInfo.Id, sampleIdPropertyInfo);
+            this.columnPropertyInfos.Add(sampleIdPropertyInfo.Id, sampleIdPropertyInfo);
 
             //create a timestamp column
             DataColumn timestampColumn = new DataColumn("timestamp", typeof(DateTime));
@@ -138,7 +138,7 @@ namespace QUAVOVO.LaserTest4.Data
             timestampPropertyInfo.Id = new PropertyId("timestamp");
             timestampPropertyInfo.Name = "Timestamp";
             timestampPropertyInfo.Description = "The date/time when this sample was taken";
-            this.columnPropertyInfos.Add((string)timestampPropertyInfo.Id, timestampPropertyInfo);
+            this.columnPropertyInfos.Add(timestampPropertyInfo.Id, timestampPropertyInfo);
 
             //Do the final setup of the dataset that will hold the data
             data.TableName = "Data";
@@ -169,7 +169,7 @@ namespace QUAVOVO.LaserTest4.Data
         {
             // Checked by id only; a second property with the same id but a different type reuses
             // the existing column.
-            return this.columnPropertyInfos.ContainsKey((string)pi.Id);
+            return this.columnPropertyInfos.ContainsKey(pi.Id);
         }
 
         private void addNewColumn(IPropertyInfo pi)
