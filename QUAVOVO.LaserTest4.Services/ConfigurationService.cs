@@ -116,7 +116,6 @@ namespace QUAVOVO.LaserTest4.Services
 				xmlNode.SetAttribute("value", pair.Value);
 				
 				optionsNode.AppendChild(xmlNode);
-				xmlNode = null;
 			}
 
 			// The folder is made on the first save.
