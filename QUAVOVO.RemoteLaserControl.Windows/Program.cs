@@ -49,8 +49,8 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
             }
 #endif
 
-            FormLaserSafetyDisclaimer form30 = new FormLaserSafetyDisclaimer();
-            if (form30.ShowDialog() == DialogResult.Cancel)
+            FormLaserSafetyDisclaimer disclaimer = new FormLaserSafetyDisclaimer();
+            if (disclaimer.ShowDialog() == DialogResult.Cancel)
             {
                 return;
             }
