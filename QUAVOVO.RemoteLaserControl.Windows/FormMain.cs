@@ -716,12 +716,12 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
             return;
 			}
          formLogToFile = new FormLogToFile();
-			formLogToFile.LoggingEvent -= FormLogToFile_LogFileSelected;
-			formLogToFile.LoggingEvent += FormLogToFile_LogFileSelected;
+			formLogToFile.LoggingEvent -= formLogToFile_LoggingEvent;
+			formLogToFile.LoggingEvent += formLogToFile_LoggingEvent;
 			formLogToFile.Show( this );
 		}
 
-      private void FormLogToFile_LogFileSelected(object sender, LoggingEventArgs e)
+      private void formLogToFile_LoggingEvent(object sender, LoggingEventArgs e)
       {
          // Keep the check mark in step with the logging state reported by the log form.
          logToFileToolStripMenuItem.Checked = e.IsLogging;
