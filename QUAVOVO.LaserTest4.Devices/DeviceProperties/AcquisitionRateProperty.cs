@@ -9,7 +9,7 @@ namespace QUAVOVO.LaserTest4.Devices.DeviceProperties
         private NumericDeviceProperty property;
 
         private Stopwatch updateTimer = new Stopwatch();
-        private int i;
+        private int ticks;
         private const int maxTicks = 50;
 
         public AcquisitionRateProperty(DeviceInfo di)
@@ -85,14 +85,14 @@ namespace QUAVOVO.LaserTest4.Devices.DeviceProperties
             {
                 updateTimer.Start();
             }
-            if (i == maxTicks)
+            if (ticks == maxTicks)
             {
                 updateTimer.Stop();
                 property.Value = (1000f / ((float)updateTimer.Elapsed.TotalMilliseconds / maxTicks));
                 updateTimer.Reset();
                 updateTimer.Start();
                 // This tick starts the next window, as the first tick started the first one.
-                i = 1;
+                ticks = 1;
                 if (Updated != null)
                 {
                     Updated(this, new EventArgs());
@@ -100,7 +100,7 @@ namespace QUAVOVO.LaserTest4.Devices.DeviceProperties
             }
             else
             {
-                i++;
+                ticks++;
             }
         }
 
