@@ -47,7 +47,7 @@ namespace QUAVOVO.LaserTest4.Devices
         /// </summary>
         private void parseFirmwareString(string firmwareString)
         {
-            string[] tokens, tokens1;
+            string[] tokens, versionTokens;
             // replace weird ' - '
             if (firmwareString.Contains("SMD12 "))
             {
@@ -57,7 +57,7 @@ namespace QUAVOVO.LaserTest4.Devices
                 pcbVersion = tokens[2].Remove(0, 1);
                 //also remove the leading C
                 tokens[3] = tokens[3].Remove(0, 1);
-                tokens1 = tokens[3].Split('.');
+                versionTokens = tokens[3].Split('.');
                 if (tokens.Length > 4) comments = tokens[4];
             }
             else
@@ -65,12 +65,12 @@ namespace QUAVOVO.LaserTest4.Devices
                 tokens = firmwareString.Split('-');
                 pcbModel = tokens[0];
                 pcbVersion = tokens[1];
-                tokens1 = tokens[2].Split('.');
+                versionTokens = tokens[2].Split('.');
                 if (tokens.Length > 3) comments = tokens[3];
             }
             // Example: "1.2.3" gives 100000*1 + 1000*2 + 3 = 102003. A minor or patch value of
             // 1000 or more spills into the next field.
-            codeVersion = 100000 * int.Parse(tokens1[0]) + 1000 * int.Parse(tokens1[1]) + int.Parse(tokens1[2]);
+            codeVersion = 100000 * int.Parse(versionTokens[0]) + 1000 * int.Parse(versionTokens[1]) + int.Parse(versionTokens[2]);
         }
 
         /// <summary>
