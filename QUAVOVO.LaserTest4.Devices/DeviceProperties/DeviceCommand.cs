@@ -24,7 +24,7 @@ namespace QUAVOVO.LaserTest4.Devices.DeviceProperties
 
         #region IUpdateableProperty Members
 
-        public void Update(QUAVOVO.LaserTest4.Devices.Device device, bool forceUpdate)
+        public void Update(Device device, bool forceUpdate)
         {
             string result;
             if (isReadyToExecute | forceUpdate)//send if execute command at any other time except during device polling

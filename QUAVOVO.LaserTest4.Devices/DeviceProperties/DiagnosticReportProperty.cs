@@ -71,7 +71,7 @@ namespace QUAVOVO.LaserTest4.Devices.DeviceProperties
         }
 
         //update the value of the property (in this case, html data which will represent the diagnostic report and compile it into an html string.
-        public void Update(QUAVOVO.LaserTest4.Devices.Device device, bool forceUpdate)
+        public void Update(Device device, bool forceUpdate)
         {
             if(device.AutoUpdate & forceUpdate)
             {

@@ -110,7 +110,7 @@ namespace QUAVOVO.LaserTest4.Devices.DeviceProperties
 
         #region IUpdateableProperty Members
 
-        public void Update(QUAVOVO.LaserTest4.Devices.Device device, bool forceUpdate)
+        public void Update(Device device, bool forceUpdate)
         {
             deviceCommand.Update(device, forceUpdate);
         }
