@@ -350,10 +350,10 @@ namespace QUAVOVO.LaserTest4.Devices
         /// <summary>
         /// Fires the data received event.
         /// </summary>
-        /// <param name="receievedData"></param>
-        protected void raiseDataReceivedEvent(string receievedData)
+        /// <param name="receivedData"></param>
+        protected void raiseDataReceivedEvent(string receivedData)
         {
-            if (DataReceived != null) { DataReceived(this, new DeviceDataEventArgs(receievedData)); }
+            if (DataReceived != null) { DataReceived(this, new DeviceDataEventArgs(receivedData)); }
         }
 
         /// <summary>
