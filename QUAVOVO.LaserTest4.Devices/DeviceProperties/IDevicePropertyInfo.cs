@@ -18,7 +18,7 @@ namespace QUAVOVO.LaserTest4.Devices.DeviceProperties
         bool IsWriteOnly { get; set; }
 
         /// <summary>
-        /// Presumably marks a property that does not map directly to a device command.
+        /// Marks a property that does not map directly to a device command.
         /// </summary>
         bool IsVirtual { get; set; }
 
