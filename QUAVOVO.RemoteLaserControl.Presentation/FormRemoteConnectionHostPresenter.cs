@@ -88,7 +88,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             }
         }
 
-        public void ShowDiagnosticReport()
+        public void ShowControlPanel()
         {
             string detectedFirmwareVersion;
             ((IStringCommandDevice)this.remoteDevice).ExecuteCommand(".FirmwareVersion", out detectedFirmwareVersion);
@@ -216,7 +216,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             config.Id = "Remote1";
             config.SetOption("ListeningPort", this.view.ListeningPort);
 
-            // The host always starts with the MPC6000 info. ShowDiagnosticReport may replace it
+            // The host always starts with the MPC6000 info. ShowControlPanel may replace it
             // after querying the firmware.
             DeviceInfo info = DeviceInfoFactory.GetDeviceInfoFromModelName("MPC6000");
             this.remoteDevice = new ClientSerialDevice(config, info);

@@ -210,7 +210,7 @@ namespace QUAVOVO.RemoteLaserControl.Windows.UI
             Cursor = Cursors.WaitCursor;
             try
             {
-                presenter.ShowDiagnosticReport();
+                presenter.ShowControlPanel();
             }
             catch (Exception ex)
             {
