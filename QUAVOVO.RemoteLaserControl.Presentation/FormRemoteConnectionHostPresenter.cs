@@ -130,11 +130,11 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             // A client on the blacklist is refused each time it tries to connect.
             this.remoteDevice.IsClientRefused = address => this.BlacklistedClients.Contains(address);
 
-            RemoteDeviceServicesHost dsh = new RemoteDeviceServicesHost(
+            RemoteDeviceServicesHost servicesHost = new RemoteDeviceServicesHost(
                 ConfigurationService.GetConfigurationOptionById("IncomingConnectionPort"));
-            dsh.Start();
-            dsh.ClientConnected += new EventHandler<ClientConnectedEventArgs>(dsh_ClientConnected);
-            dsh.ClientDisconnected += new EventHandler<EventArgs>(dsh_ClientDisconnected);
+            servicesHost.Start();
+            servicesHost.ClientConnected += new EventHandler<ClientConnectedEventArgs>(servicesHost_ClientConnected);
+            servicesHost.ClientDisconnected += new EventHandler<EventArgs>(servicesHost_ClientDisconnected);
 
             this.view.Status = "Awaiting Remote client on port: " 
                 + this.remoteDevice.Configuration.GetOption("ListeningPort");
@@ -179,12 +179,12 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             }
         }
 
-        private void dsh_ClientDisconnected(object sender, EventArgs e)
+        private void servicesHost_ClientDisconnected(object sender, EventArgs e)
         {
             this.UpdateTerminalText("<Remote Device link deactivated.");
         }
 
-        private void dsh_ClientConnected(object sender, ClientConnectedEventArgs e)
+        private void servicesHost_ClientConnected(object sender, ClientConnectedEventArgs e)
         {
             this.UpdateTerminalText(">Remote Device link activated.");
         }
