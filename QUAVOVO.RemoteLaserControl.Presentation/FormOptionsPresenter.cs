@@ -304,10 +304,10 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
                             // repeats the default.
                             if (detectedBaudRate != postDetectedInfo.GetOption("BaudRate"))
                             {
-                                this.view.SelectedBaudRate = detectedBaudRate.ToString();
+                                this.view.SelectedBaudRate = detectedBaudRate;
 
                                 this.serialDevice.Configuration.SetOption("BaudRate",
-                                    detectedBaudRate.ToString());
+                                    detectedBaudRate);
                             }
                             else
                             {
