@@ -47,7 +47,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
         private void Device_Disconnected(object sender, EventArgs e)
         {
             timer.Stop();
-            OnLogToFileErrorEvent(new LogToFileErrorArgs(string.Format("Logging To File is stopped because the device got disconnected")));
+            OnLogToFileErrorEvent(new LogToFileErrorArgs("Logging To File is stopped because the device got disconnected"));
         }
 
         public LogToFile(IDevice device, string logFileName, List<string> logPropertiesList):this(device)
