@@ -13,7 +13,7 @@ using Xunit;
 namespace QUAVOVO.RemoteLaserControl.Tests
 {
     /// <summary>
-    /// Device definitions (J15) and the property rules the laser's jobs rest on, against the test
+    /// Device definitions and the property rules the laser's jobs rest on, against the test
     /// double of the laser.
     /// </summary>
     public class DeviceTests : IDisposable

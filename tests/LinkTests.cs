@@ -8,8 +8,8 @@ using Xunit;
 namespace QUAVOVO.RemoteLaserControl.Tests
 {
     /// <summary>
-    /// The two network links on 127.0.0.1: a local laser handed to a remote host (J11, J12), and
-    /// a laser served to another copy of the program (J13, J14).
+    /// The two network links on 127.0.0.1: a local laser handed to a remote host, and a laser
+    /// served to another copy of the program.
     /// </summary>
     public class LinkTests
     {

@@ -13,8 +13,8 @@ using Xunit;
 namespace QUAVOVO.RemoteLaserControl.Tests
 {
     /// <summary>
-    /// The main window's jobs (J3 to J7 through FormMainPresenter, J13 through the window itself),
-    /// with the laser's answers from the test double.
+    /// The main window's jobs through FormMainPresenter and through the window itself, with the
+    /// laser's answers from the test double.
     /// </summary>
     public class MainWindowTests : IDisposable
     {
@@ -192,7 +192,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         }
 
         /// <summary>
-        /// J13 through the real window: its Disconnect button, answered Yes, drops the remote user
+        /// The incoming connection through the real window: its Disconnect button, answered Yes, drops the remote user
         /// and the laser without holding up the window.
         /// </summary>
         [Fact]

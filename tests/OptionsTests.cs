@@ -8,8 +8,8 @@ using Xunit;
 namespace QUAVOVO.RemoteLaserControl.Tests
 {
     /// <summary>
-    /// Options (J2) saved into the one configuration file, and the devices rebuilt from it at the
-    /// next start (J16).
+    /// Options saved into the one configuration file, and the devices rebuilt from it at the
+    /// next start.
     /// </summary>
     public class OptionsTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace QUAVOVO.RemoteLaserControl.Tests
 {
     /// <summary>
-    /// The program's start (J1): the safety disclaimer comes first; Cancel ends the program and
+    /// The program's start: the safety disclaimer comes first; Cancel ends the program and
     /// Accept opens the main window.
     /// </summary>
     public class ProgramTests

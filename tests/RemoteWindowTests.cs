@@ -12,7 +12,7 @@ using Xunit;
 namespace QUAVOVO.RemoteLaserControl.Tests
 {
     /// <summary>
-    /// Remote servicing (J11, J12) through the presenters with fake views: a host presenter and a
+    /// Remote servicing through the presenters with fake views: a host presenter and a
     /// client presenter in this process, linked over 127.0.0.1 on free ports. The listeners are
     /// background threads and end with the process.
     /// </summary>
@@ -26,7 +26,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         }
 
         [Fact]
-        public void J11_ClientHandsItsLaserToTheHostAndTheHostsCommandsGetTheLasersAnswers()
+        public void ClientHandsItsLaserToTheHostAndTheHostsCommandsGetTheLasersAnswers()
         {
             session.Connect();
             Assert.True(session.ClientView.State);
@@ -43,7 +43,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         }
 
         [Fact]
-        public void J12_ABlacklistedClientIsRefusedUntilItIsRemovedFromTheSavedList()
+        public void ABlacklistedClientIsRefusedUntilItIsRemovedFromTheSavedList()
         {
             session.Connect();
             session.Host.BlacklistCurrentClient();
@@ -65,7 +65,7 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         }
 
         [Fact]
-        public void J12_PropertyQueriesAreAnsweredFromTheClientsLaserUnderTheSTXETXFormatter()
+        public void PropertyQueriesAreAnsweredFromTheClientsLaserUnderTheSTXETXFormatter()
         {
             session.Connect();
             session.HostView.SelectedCommandFormatter = "STXETX";

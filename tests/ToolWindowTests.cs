@@ -12,7 +12,7 @@ using Xunit;
 
 namespace QUAVOVO.RemoteLaserControl.Tests
 {
-    // The Tools menu windows (J8 terminal, J9 diagnostic report, J10 log to file) through their
+    // The Tools menu windows (terminal, diagnostic report, log to file) through their
     // presenters, on the default device answered by the laser stand-in's logic.
     public class ToolWindowTests
     {
