@@ -8,11 +8,4 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope {
         Left,
         Right
     }
-
-    public enum AxisType{
-        X1,
-        Y1,
-        X2,
-        Y2
-    }
 }
