@@ -1,6 +1,0 @@
-using System.Windows.Forms;
-using QUAVOVO.LaserTest4.Controls.PowerSlider;
-
-namespace QUAVOVO.LaserTest4.Controls
-{
-}
