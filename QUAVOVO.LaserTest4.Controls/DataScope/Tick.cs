@@ -29,7 +29,7 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope {
             set { colour = value; }
         }
 
-        public float MyProperty {
+        public float Thickness {
             get { return thickness; }
             set { thickness = value; }
         }
