@@ -87,12 +87,12 @@ namespace QUAVOVO.LaserTest4.Controls.DataScope
         {
             if (IsVisible)
             {
-                float degressRotation = (float)(angle * 180 / Math.PI);
+                float degreesRotation = (float)(angle * 180 / Math.PI);
 
                 // Rotates about the centre of the bounding box, then resets the transform so later
                 // drawing is not rotated.
                 g.TranslateTransform(Left + Width / 2, Top + Height / 2);
-                g.RotateTransform(degressRotation);
+                g.RotateTransform(degreesRotation);
                 using (SolidBrush brush = new SolidBrush(Color.Black))
                     g.DrawString(text, font, brush, -g.MeasureString(text, font).Width / 2, -g.MeasureString(text, font).Height / 2);
                 g.ResetTransform();
