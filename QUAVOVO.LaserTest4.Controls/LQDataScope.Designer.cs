@@ -203,7 +203,7 @@ namespace QUAVOVO.LaserTest4.Controls
             // Update lays the elements out for the control's own size, so it runs first and the
             // components are drawn here with the layout for the bounds.
             Update();
-            positionGraphElements(new RectangleF(0f, 0f, (float)bounds.Width, (float)bounds.Height));
+            positionGraphElements(new RectangleF(0f, 0f, bounds.Width, bounds.Height));
 
             foreach (GraphComponent c in components)
             {

@@ -281,7 +281,7 @@ namespace QUAVOVO.LaserTest4.Controls
         
         public void Draw(Graphics g)
         {
-            yScale = (float)(Height - paddingTop - paddingBottom) / (maxValue - minValue);
+            yScale = (Height - paddingTop - paddingBottom) / (maxValue - minValue);
 
             ticks.Draw(g, yScale);
             bar.Draw(g, yScale);
