@@ -194,7 +194,7 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
 
                 Tick newTick = new Tick(1,tickLength, tickColour, label, i);
                 // Right-aligns each tick one pixel inside the strip, whatever its length.
-                newTick.Left = Width - 1 - tickLength;
+                newTick.Left = Width - rightPadding - tickLength;
                 ticks.Add(newTick);
                 newTick = null; //! Null the container for reuse.
             }
@@ -206,7 +206,7 @@ namespace QUAVOVO.LaserTest4.Controls.PowerSlider
             label.Text = labelText;
 
             Tick newTick = new Tick(1, majorTickLength, colour, label, value);
-            newTick.Left = Width - 1 - majorTickLength;
+            newTick.Left = Width - rightPadding - majorTickLength;
 
             // An existing id is replaced, so each id shows at most one highlighted tick.
             if (highlightedTicks.ContainsKey(id))
