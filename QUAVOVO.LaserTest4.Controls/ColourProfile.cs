@@ -18,8 +18,8 @@ namespace QUAVOVO.LaserTest4.Controls
 
             colourProfile.Add(new ValueColour(0, Color.Blue));
             colourProfile.Add(new ValueColour(15, Color.CornflowerBlue));
-            colourProfile.Add(new ValueColour(27, Color.FromArgb(153,202,60)));
-            colourProfile.Add(new ValueColour(33, Color.FromArgb(153,202,60)));
+            colourProfile.Add(new ValueColour(27, LQGreen));
+            colourProfile.Add(new ValueColour(33, LQGreen));
             colourProfile.Add(new ValueColour(40, Color.Yellow));
             colourProfile.Add(new ValueColour(50, Color.Red));
            
