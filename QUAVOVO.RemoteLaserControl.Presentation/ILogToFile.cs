@@ -9,7 +9,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
     /// </summary>
     public interface ILogToFile
     {
-        void LogObjetToFile();
+        void LogObjectToFile();
         void StartLogging();
         void StopLogging();
         List<string> LogPropertiesList { get; set; }

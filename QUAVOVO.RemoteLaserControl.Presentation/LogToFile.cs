@@ -62,11 +62,11 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
             // for it, so the file is never opened twice at once.
             lock (timer)
             {
-                LogObjetToFile();
+                LogObjectToFile();
             }
         }
 
-        public void LogObjetToFile()
+        public void LogObjectToFile()
         {
             // Logging is stopped and reported, and no row is written for this call.
             if (!device.IsConnected)
