@@ -320,15 +320,13 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
                         }
                         else
                         {
-                            this.view.Status = "Autodetect Failure";
-                            view.ShowError("Autodetect Fail.", "The correct firmware couldn't be detected. Check the Comm port number and try again!");
+                            showAutodetectFailure("The correct firmware couldn't be detected. Check the Comm port number and try again!");
                             return false;
                         }
                     }
                     catch (Exception ex)
                     {
-                        this.view.Status = "Autodetect Failure";
-                        view.ShowError("Autodetect Fail.", ex.Message);
+                        showAutodetectFailure(ex.Message);
                         return false;
                     }
                 }
@@ -337,8 +335,7 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
                     // Port detection found no device, so there is no port to store.
                     if (this.view.SelectedPort == "AUTO")
                     {
-                        this.view.Status = "Autodetect Failure";
-                        view.ShowError("Autodetect Fail.", "No device was found on any Comm port. Check the connection or choose the port and try again!");
+                        showAutodetectFailure("No device was found on any Comm port. Check the connection or choose the port and try again!");
                         return false;
                     }
                     // Drops the one-character "+" suffix added when the firmware list was built.
@@ -418,6 +415,12 @@ namespace QUAVOVO.RemoteLaserControl.Presentation
                 return powerString.TrimEnd('W');
 
             return powerString;
+        }
+
+        private void showAutodetectFailure(string details)
+        {
+            this.view.Status = "Autodetect Failure";
+            view.ShowError("Autodetect Fail.", details);
         }
 
         private void DetectPort()
