@@ -192,8 +192,8 @@ namespace QUAVOVO.RemoteLaserControl.Tests
         }
 
         /// <summary>
-        /// The incoming connection through the real window: its Disconnect button, answered Yes, drops the remote user
-        /// and the laser without holding up the window.
+        /// The incoming connection through the real window: its Disconnect button, answered Yes,
+        /// drops the remote user and the laser without holding up the window.
         /// </summary>
         [Fact]
         public void IncomingConnectionsShowTheRemoteUserWhomDisconnectDropsWithTheLaser()
